@@ -1,6 +1,3 @@
-using BravaTec.EasyMoney.Basic;
-using BravaTec.EasyMoney.Rule.Config;
-using BravaTec.EasyMoney.Rule.Global;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;

@@ -1,13 +1,12 @@
 using System;
 using System.Data.OleDb;
 using BravaTec.EasyMoneyBasic.Configuration;
-using BravaTec.EasyMoneyBasic.Utility;
 
 namespace BravaTec.EasyMoneyBasic
 {
     public static class ApplicationCommonData
     {
-        public static LastOpenDataMode.OpenDataMode _OpenDataMode = LastOpenDataMode.OpenDataMode.SinglePC;
+        public static Configuration.LastOpenDataMode.OpenDataMode _OpenDataMode = Configuration.LastOpenDataMode.OpenDataMode.SinglePC;
         private static string _DataBaseFile = string.Empty;
         /// <summary>
         /// Static initializers run in textual order, so _DataBaseFile is already empty here and
@@ -23,7 +22,7 @@ namespace BravaTec.EasyMoneyBasic
         public static bool BackupAtStart = false;
         public static bool BackupAtEnd = false;
 
-        public static LastOpenDataMode.OpenDataMode OpenDataMode
+        public static Configuration.LastOpenDataMode.OpenDataMode OpenDataMode
         {
             get { return ApplicationCommonData._OpenDataMode; }
             set { ApplicationCommonData._OpenDataMode = value; }

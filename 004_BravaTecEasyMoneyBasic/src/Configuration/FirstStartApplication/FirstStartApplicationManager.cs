@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Security.AccessControl;
 using System.Xml.Serialization;
-using BravaTec.EasyMoneyBasic.Tool;
 
 namespace BravaTec.EasyMoneyBasic.Configuration.FirstStartApplication
 {

@@ -11,6 +11,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
 {
     public class ServerBackupDataManager : BaseClass
     {
+        public const int BACKUPTIMERANGE = 60;
         /// <summary>
         /// Builds the shared backup-settings path, creating the folder and a default file on first
         /// use. Returns an empty string when the executable path has no backslash.
