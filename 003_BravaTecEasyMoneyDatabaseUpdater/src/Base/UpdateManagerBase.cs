@@ -8,6 +8,16 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Base
     public class UpdateManagerBase : BaseClass
     {
         /// <summary>
+        /// The connection string of a data file; {0} takes the file's path.
+        /// </summary>
+        protected const string DBConStrTemplete = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0}";
+
+        /// <summary>
+        /// Connection strings of a data file by provider; {0} takes the file's path.
+        /// </summary>
+        protected static readonly string[] sSourceDataFileProvider = { DBConStrTemplete };
+
+        /// <summary>
         /// This virtual routine is to update database to current version.
         /// The owner of <see cref="UpdateManagerBase"/> copies appropriate code for updating database.
         /// </summary>

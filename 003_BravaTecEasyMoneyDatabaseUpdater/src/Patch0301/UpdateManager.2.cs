@@ -13,7 +13,7 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0301
     /// Moves the database to version 3.8: writes the version row and inserts a template and a
     /// default report for each of two report series, in one transaction.
     /// </summary>
-    public class UpdateManager : UpdateManagerBase
+    public class UpdateManager0308 : UpdateManagerBase
     {
         public const string DataBaseVersionKey = "DataBaseVersion";
         public const string DataBaseVersionValue = "3.8";

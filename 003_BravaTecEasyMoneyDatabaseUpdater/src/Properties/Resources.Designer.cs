@@ -46,5 +46,55 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Properties {
                 resourceCulture = value;
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] 收支详细 {
+            get {
+                object obj = ResourceManager.GetObject("收支详细", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] 一般往来账 {
+            get {
+                object obj = ResourceManager.GetObject("一般往来账", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] 应收款统计表 {
+            get {
+                object obj = ResourceManager.GetObject("应收款统计表", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] 应收款往来账 {
+            get {
+                object obj = ResourceManager.GetObject("应收款往来账", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] 转账记录 {
+            get {
+                object obj = ResourceManager.GetObject("转账记录", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
     }
 }

@@ -130,32 +130,32 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0301.Patch0301DataSetTableAdap
             _adapter = new OleDbDataAdapter();
 
             DataTableMapping tableMapping = new DataTableMapping();
-            tableMapping.SourceTable = "";
-            tableMapping.DataSetTable = "";
-            tableMapping.ColumnMappings.Add("", "");
-            tableMapping.ColumnMappings.Add("", "");
-            tableMapping.ColumnMappings.Add("", "");
-            tableMapping.ColumnMappings.Add("", "");
-            tableMapping.ColumnMappings.Add("", "");
-            tableMapping.ColumnMappings.Add("", "");
-            tableMapping.ColumnMappings.Add("", "");
+            tableMapping.SourceTable = "Table";
+            tableMapping.DataSetTable = "TransferMoney";
+            tableMapping.ColumnMappings.Add("TransferID", "TransferID");
+            tableMapping.ColumnMappings.Add("TransferDate", "TransferDate");
+            tableMapping.ColumnMappings.Add("FromAccountName", "FromAccountName");
+            tableMapping.ColumnMappings.Add("ToAccountName", "ToAccountName");
+            tableMapping.ColumnMappings.Add("Amount", "Amount");
+            tableMapping.ColumnMappings.Add("EmployeeName", "EmployeeName");
+            tableMapping.ColumnMappings.Add("Remarks", "Remarks");
             _adapter.TableMappings.Add(tableMapping);
 
             _adapter.DeleteCommand = new OleDbCommand();
             _adapter.DeleteCommand.Connection = Connection;
-            _adapter.DeleteCommand.CommandText = "";
+            _adapter.DeleteCommand.CommandText = "DELETE FROM `TransferMoney` WHERE ((`TransferID` = ?) AND ((? = 1 AND `TransferDate` IS NULL) OR (`TransferDate` = ?)) AND ((? = 1 AND `FromAccountName` IS NULL) OR (`FromAccountName` = ?)) AND ((? = 1 AND `ToAccountName` IS NULL) OR (`ToAccountName` = ?)) AND ((? = 1 AND `Amount` IS NULL) OR (`Amount` = ?)) AND ((? = 1 AND `EmployeeName` IS NULL) OR (`EmployeeName` = ?)) AND ((? = 1 AND `Remarks` IS NULL) OR (`Remarks` = ?)))";
             _adapter.DeleteCommand.CommandType = CommandType.Text;
             AddOriginalParameters(_adapter.DeleteCommand.Parameters);
 
             _adapter.InsertCommand = new OleDbCommand();
             _adapter.InsertCommand.Connection = Connection;
-            _adapter.InsertCommand.CommandText = "";
+            _adapter.InsertCommand.CommandText = "INSERT INTO `TransferMoney` (`TransferID`, `TransferDate`, `FromAccountName`, `ToAccountName`, `Amount`, `EmployeeName`, `Remarks`) VALUES (?, ?, ?, ?, ?, ?, ?)";
             _adapter.InsertCommand.CommandType = CommandType.Text;
             AddCurrentParameters(_adapter.InsertCommand.Parameters);
 
             _adapter.UpdateCommand = new OleDbCommand();
             _adapter.UpdateCommand.Connection = Connection;
-            _adapter.UpdateCommand.CommandText = "";
+            _adapter.UpdateCommand.CommandText = "UPDATE `TransferMoney` SET `TransferID` = ?, `TransferDate` = ?, `FromAccountName` = ?, `ToAccountName` = ?, `Amount` = ?, `EmployeeName` = ?, `Remarks` = ? WHERE ((`TransferID` = ?) AND ((? = 1 AND `TransferDate` IS NULL) OR (`TransferDate` = ?)) AND ((? = 1 AND `FromAccountName` IS NULL) OR (`FromAccountName` = ?)) AND ((? = 1 AND `ToAccountName` IS NULL) OR (`ToAccountName` = ?)) AND ((? = 1 AND `Amount` IS NULL) OR (`Amount` = ?)) AND ((? = 1 AND `EmployeeName` IS NULL) OR (`EmployeeName` = ?)) AND ((? = 1 AND `Remarks` IS NULL) OR (`Remarks` = ?)))";
             _adapter.UpdateCommand.CommandType = CommandType.Text;
             AddCurrentParameters(_adapter.UpdateCommand.Parameters);
             // Originals follow the seven current values, so every original index shifts by 7 here.
@@ -169,15 +169,15 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0301.Patch0301DataSetTableAdap
         /// </summary>
         private static void AddCurrentParameters(OleDbParameterCollection parameters)
         {
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Current, false));
-            parameters.Add(CreateParameter("", OleDbType.Date, 0, 0, "", DataRowVersion.Current, false));
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Current, false));
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Current, false));
+            parameters.Add(CreateParameter("TransferID", OleDbType.VarWChar, 0, 0, "TransferID", DataRowVersion.Current, false));
+            parameters.Add(CreateParameter("TransferDate", OleDbType.Date, 0, 0, "TransferDate", DataRowVersion.Current, false));
+            parameters.Add(CreateParameter("FromAccountName", OleDbType.VarWChar, 0, 0, "FromAccountName", DataRowVersion.Current, false));
+            parameters.Add(CreateParameter("ToAccountName", OleDbType.VarWChar, 0, 0, "ToAccountName", DataRowVersion.Current, false));
             // Precision 11 with scale 2 leaves 9 digits before the point, so the largest amount is
             // 999,999,999.99.
-            parameters.Add(CreateParameter("", OleDbType.Numeric, 11, 2, "", DataRowVersion.Current, false));
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Current, false));
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Current, false));
+            parameters.Add(CreateParameter("Amount", OleDbType.Numeric, 11, 2, "Amount", DataRowVersion.Current, false));
+            parameters.Add(CreateParameter("EmployeeName", OleDbType.VarWChar, 0, 0, "EmployeeName", DataRowVersion.Current, false));
+            parameters.Add(CreateParameter("Remarks", OleDbType.VarWChar, 0, 0, "Remarks", DataRowVersion.Current, false));
         }
 
         /// <summary>
@@ -188,22 +188,22 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0301.Patch0301DataSetTableAdap
         /// </summary>
         private static void AddOriginalParameters(OleDbParameterCollection parameters)
         {
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Original, false));
+            parameters.Add(CreateParameter("Original_TransferID", OleDbType.VarWChar, 0, 0, "TransferID", DataRowVersion.Original, false));
             // With SourceColumnNullMapping set, the adapter fills this Integer with 1 when the
             // row's original value is null and 0 otherwise. This lets the command match a null
             // original as well as a present one.
-            parameters.Add(CreateParameter("", OleDbType.Integer, 0, 0, "", DataRowVersion.Original, true));
-            parameters.Add(CreateParameter("", OleDbType.Date, 0, 0, "", DataRowVersion.Original, false));
-            parameters.Add(CreateParameter("", OleDbType.Integer, 0, 0, "", DataRowVersion.Original, true));
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Original, false));
-            parameters.Add(CreateParameter("", OleDbType.Integer, 0, 0, "", DataRowVersion.Original, true));
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Original, false));
-            parameters.Add(CreateParameter("", OleDbType.Integer, 0, 0, "", DataRowVersion.Original, true));
-            parameters.Add(CreateParameter("", OleDbType.Numeric, 11, 2, "", DataRowVersion.Original, false));
-            parameters.Add(CreateParameter("", OleDbType.Integer, 0, 0, "", DataRowVersion.Original, true));
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Original, false));
-            parameters.Add(CreateParameter("", OleDbType.Integer, 0, 0, "", DataRowVersion.Original, true));
-            parameters.Add(CreateParameter("", OleDbType.VarWChar, 0, 0, "", DataRowVersion.Original, false));
+            parameters.Add(CreateParameter("IsNull_TransferDate", OleDbType.Integer, 0, 0, "TransferDate", DataRowVersion.Original, true));
+            parameters.Add(CreateParameter("Original_TransferDate", OleDbType.Date, 0, 0, "TransferDate", DataRowVersion.Original, false));
+            parameters.Add(CreateParameter("IsNull_FromAccountName", OleDbType.Integer, 0, 0, "FromAccountName", DataRowVersion.Original, true));
+            parameters.Add(CreateParameter("Original_FromAccountName", OleDbType.VarWChar, 0, 0, "FromAccountName", DataRowVersion.Original, false));
+            parameters.Add(CreateParameter("IsNull_ToAccountName", OleDbType.Integer, 0, 0, "ToAccountName", DataRowVersion.Original, true));
+            parameters.Add(CreateParameter("Original_ToAccountName", OleDbType.VarWChar, 0, 0, "ToAccountName", DataRowVersion.Original, false));
+            parameters.Add(CreateParameter("IsNull_Amount", OleDbType.Integer, 0, 0, "Amount", DataRowVersion.Original, true));
+            parameters.Add(CreateParameter("Original_Amount", OleDbType.Numeric, 11, 2, "Amount", DataRowVersion.Original, false));
+            parameters.Add(CreateParameter("IsNull_EmployeeName", OleDbType.Integer, 0, 0, "EmployeeName", DataRowVersion.Original, true));
+            parameters.Add(CreateParameter("Original_EmployeeName", OleDbType.VarWChar, 0, 0, "EmployeeName", DataRowVersion.Original, false));
+            parameters.Add(CreateParameter("IsNull_Remarks", OleDbType.Integer, 0, 0, "Remarks", DataRowVersion.Original, true));
+            parameters.Add(CreateParameter("Original_Remarks", OleDbType.VarWChar, 0, 0, "Remarks", DataRowVersion.Original, false));
         }
 
         private static OleDbParameter CreateParameter(string name, OleDbType type, byte precision, byte scale, string sourceColumn, DataRowVersion version, bool sourceColumnNullMapping)
@@ -225,7 +225,7 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0301.Patch0301DataSetTableAdap
             _commandCollection = new OleDbCommand[1];
             _commandCollection[0] = new OleDbCommand();
             _commandCollection[0].Connection = Connection;
-            _commandCollection[0].CommandText = "";
+            _commandCollection[0].CommandText = "SELECT TransferID, TransferDate, FromAccountName, ToAccountName, Amount, EmployeeName, Remarks FROM TransferMoney";
             _commandCollection[0].CommandType = CommandType.Text;
         }
 
@@ -267,7 +267,7 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0301.Patch0301DataSetTableAdap
         [HelpKeyword("vs.data.TableAdapter")]
         public virtual int Update(Patch0301DataSet dataSet)
         {
-            return Adapter.Update(dataSet, "");
+            return Adapter.Update(dataSet, "TransferMoney");
         }
 
         [HelpKeyword("vs.data.TableAdapter")]
