@@ -1,0 +1,26 @@
+-- A small data file of version 3.0: every table the 3.1 step reads, with a few rows.
+CREATE TABLE AccountType (AccountType TEXT(50) PRIMARY KEY, Description TEXT(255));
+CREATE TABLE Accounts (AccountName TEXT(50) PRIMARY KEY, CurrentAmount DECIMAL(11,2), AccountType TEXT(50), Closed YESNO);
+CREATE TABLE ActionDetailType (ActionDetailType TEXT(50) PRIMARY KEY);
+CREATE TABLE ActionPath (ActionPath TEXT(50) PRIMARY KEY);
+CREATE TABLE ActionType (ActionType TEXT(50) PRIMARY KEY);
+CREATE TABLE CustomerClass (CustomerClass TEXT(50) PRIMARY KEY);
+CREATE TABLE Customers (CustomerName TEXT(50) PRIMARY KEY);
+CREATE TABLE Employees (EmployeeName TEXT(50) PRIMARY KEY);
+CREATE TABLE Item (ItemKey TEXT(50) PRIMARY KEY);
+CREATE TABLE ProductClass (ProductClass TEXT(50) PRIMARY KEY);
+CREATE TABLE PublicInformation (PublicInformationID TEXT(50) PRIMARY KEY, PublicInformationValue TEXT(255));
+CREATE TABLE Reports (ReportKey TEXT(50) PRIMARY KEY, Sequence INT, ReportName TEXT(100), ReportSeriesName TEXT(100), Description TEXT(255), ReportData LONGBINARY, DefaultReport YESNO, SystemReport YESNO, ReportTemplete YESNO);
+CREATE TABLE Transact (TransactID TEXT(50) PRIMARY KEY);
+CREATE TABLE TransactItem (TransactItemID TEXT(38) PRIMARY KEY);
+CREATE TABLE TransactPayment (TransactPaymentID TEXT(38) PRIMARY KEY);
+CREATE TABLE TransferMoney (TransferDate DATETIME, FromAccountName TEXT(50), ToAccountName TEXT(50), Amount DECIMAL(11,2), EmployeeName TEXT(50), Remarks TEXT(255));
+CREATE TABLE Unit (Unit TEXT(50) PRIMARY KEY);
+CREATE TABLE Users (UserID TEXT(50) PRIMARY KEY, UserName TEXT(50));
+CREATE TABLE Voucher (Voucher TEXT(50) PRIMARY KEY);
+INSERT INTO PublicInformation VALUES ('DataBaseVersion', '3.0'), ('ProductName', '易用流水账');
+INSERT INTO AccountType VALUES ('现金', NULL);
+INSERT INTO Accounts VALUES ('钱包', 12.5, '现金', 0), ('银行', 100, '现金', 1);
+INSERT INTO Reports VALUES ('Old', 2, '旧报表', '账户管理收支明细表', NULL, x'01', 1, 0, 0);
+INSERT INTO TransferMoney VALUES ('2015-03-01 00:00:00', '银行', '钱包', 20.25, '张三', NULL), (NULL, '钱包', '银行', 5, NULL, '还款');
+INSERT INTO Users VALUES ('admin', '管理员');
