@@ -204,9 +204,8 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0312
 
         public class TransactItemDataTable : Patch0312DataTable<TransactItemRow>
         {
-            public TransactItemDataTable() : base(3650, "TransactID", typeof(string), "Sequence", typeof(int), "ItemKey", typeof(string), "Quantity", typeof(decimal), "Price", typeof(decimal), "Remarks", typeof(string))
-            {
-            }
+            public TransactItemDataTable() : base(3650, "TransactID", typeof(string), "Sequence", typeof(int), "ItemKey", typeof(string),
+                "Quantity", typeof(decimal), "Price", typeof(decimal), "Remarks", typeof(string)) { }
 
             internal TransactItemDataTable(DataTable table) : base(table) { }
             public DataColumn TransactIDColumn { get { return Columns["TransactID"]; } }
@@ -229,7 +228,9 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0312
 
         public class TransactPaymentDataTable : Patch0312DataTable<TransactPaymentRow>
         {
-            public TransactPaymentDataTable() : base(2838, "TransactPaymentID", typeof(string), "TransactID", typeof(string), "Sequence", typeof(int), "RegisterTime", typeof(System.DateTime), "AccountName", typeof(string), "EmployeeName", typeof(string), "VoucherNo", typeof(string), "PayAmount", typeof(decimal), "ReceiveAmount", typeof(decimal), "VoucherType", typeof(string), "ActionPathName", typeof(string), "Remarks", typeof(string))
+            public TransactPaymentDataTable() : base(2838, "TransactPaymentID", typeof(string), "TransactID", typeof(string), "Sequence", typeof(int),
+                "RegisterTime", typeof(System.DateTime), "AccountName", typeof(string), "EmployeeName", typeof(string), "VoucherNo", typeof(string),
+                "PayAmount", typeof(decimal), "ReceiveAmount", typeof(decimal), "VoucherType", typeof(string), "ActionPathName", typeof(string), "Remarks", typeof(string))
             {
                 PrimaryKey = new[] { Columns[0] };
             }
@@ -308,9 +309,7 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0312
 
         public class UsersDataTable : Patch0312DataTable<UsersRow>
         {
-            public UsersDataTable() : base(3720, "UserGroup", typeof(string))
-            {
-            }
+            public UsersDataTable() : base(3720, "UserGroup", typeof(string)) { }
 
             internal UsersDataTable(DataTable table) : base(table) { }
         }
