@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.OleDb;
 using BravaTec.EasyMoneyBasic.Configuration;
 
@@ -74,5 +75,27 @@ namespace BravaTec.EasyMoneyBasic
             get { return ApplicationCommonData._OpenNetPort; }
             set { ApplicationCommonData._OpenNetPort = value; }
         }
+
+        /// <summary>
+        /// Remoting address of the server: {0} server, {1} port; the rule type's name follows.
+        /// </summary>
+        public static string RemotingServerLocationPath = "tcp://{0}:{1}/";
+        /// <summary>
+        /// Connection string of a data file given by path ({0}).
+        /// </summary>
+        public static string OpenDataBaseConnetionString = ApplicationCommonConst.ConnectionStringBase;
+        public static string PubliDataTableNames = ApplicationCommonConst.PublicInformationTableName;
+        public static Dictionary<string, string> PubliDataPublicInformationID = new Dictionary<string, string>
+        {
+            { "SQProductName", ApplicationCommonConst.ProductNameKey },
+            { "SystemLanguage", ApplicationCommonConst.SystemLanguageKey },
+            { "DataBaseVersion", ApplicationCommonConst.DataBaseVersionKey },
+        };
+        public static Dictionary<string, string> PublicDataPublicInformationValue = new Dictionary<string, string>
+        {
+            { "SQEasyMoney", ApplicationCommonConst.ProductNameValue },
+            { "SimplifiedChinese", ApplicationCommonConst.SystemLanguageValue },
+            { "DataBaseVersion", ApplicationCommonConst.DataBaseVersionValue },
+        };
     }
 }

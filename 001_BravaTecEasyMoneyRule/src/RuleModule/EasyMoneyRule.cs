@@ -2,7 +2,6 @@ using System;
 using BravaTec.EasyMoneyRule.Base;
 using BravaTec.EasyMoneyData;
 using BravaTec.EasyMoneyData.EasyMoneyDatabaseDataSetTableAdapters;
-using BravaTec.EasyMoneyData.RulesSetTableAdapters;
 using BravaTec.EasyMoneyBasic;
 using System.Data;
 using System.Data.OleDb;
@@ -18,7 +17,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
     /// connection. A write never leaves the connection open, even if it was open before the call,
     /// so a caller must not rely on it staying open across calls.
     /// </summary>
-    public class EasyMoneyRule : RuleServiceBase
+    public partial class EasyMoneyRule : RuleServiceBase
     {
 
         private string _Text;

@@ -5,7 +5,6 @@ namespace BravaTec.EasyMoneyRule.RuleModule
     using BravaTec.EasyMoneyData;
     using BravaTec.EasyMoneyBasic;
     using BravaTec.EasyMoneyRule.Base;
-    using BravaTec.EasyMoneyRule.Component;
     using EasyMoneyDatabaseDataSetTableAdapters = BravaTec.EasyMoneyData.EasyMoneyDatabaseDataSetTableAdapters;
 
     /// <summary>

@@ -2,8 +2,6 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 {
     using BravaTec.EasyMoneyData;
     using System.Data.OleDb;
-    using BravaTec.EasyMoneyRule.Component;
-    using BravaTec.EasyMoneyRule.Service;
     using BravaTec.EasyMoneyBasic;
     using BravaTec.EasyMoneyRule.Base;
 

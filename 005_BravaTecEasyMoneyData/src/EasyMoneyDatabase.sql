@@ -1,0 +1,56 @@
+-- Schema of a clean EasyMoney data file (SQLite DDL; the build runs it through sqlite3 and embeds
+-- the result as BravaTec.EasyMoneyData.EasyMoneyDatabase.mdb). Column types use Jet names that the
+-- SQLite provider maps to the .NET types of the typed tables: TEXT -> string, DECIMAL -> decimal,
+-- INTEGER -> int, YESNO -> bool, DATETIME -> DateTime, LONGBINARY -> byte[].
+-- No foreign keys: the rules rename and delete keys without cascading. The "views" (TransactView,
+-- TransactItemView, ActiveUsersID) are SELECTs in their adapters, not stored here.
+
+CREATE TABLE [AccountType] ([AccountType] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255));
+CREATE TABLE [Accounts] ([AccountName] TEXT(50) NOT NULL PRIMARY KEY, [CurrentAmount] DECIMAL(11,2),
+    [AccountType] TEXT(50), [AccountNo] TEXT(50), [BankAddress] TEXT(255), [Remarks] TEXT(255), [Closed] YESNO);
+CREATE TABLE [ActionDetailType] ([ActionDetailType] TEXT(50) NOT NULL PRIMARY KEY, [ActionType] TEXT(50),
+    [Description] TEXT(255), [Closed] YESNO);
+CREATE TABLE [ActionPath] ([ActionPath] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255), [Closed] YESNO);
+CREATE TABLE [ActionType] ([ActionType] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255));
+CREATE TABLE [CustomerClass] ([CustomerClass] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255));
+CREATE TABLE [Customers] ([CustomerName] TEXT(50) NOT NULL PRIMARY KEY, [CustomerClass] TEXT(50),
+    [Address] TEXT(255), [Telephone] TEXT(50), [Mobile] TEXT(50), [BankAccount] TEXT(50), [Bank] TEXT(100),
+    [Remarks] TEXT(255), [Closed] YESNO);
+CREATE TABLE [Employees] ([EmployeeName] TEXT(50) NOT NULL PRIMARY KEY, [Remarks] TEXT(255), [Closed] YESNO);
+CREATE TABLE [Item] ([ItemKey] TEXT(50) NOT NULL PRIMARY KEY, [ItemName] TEXT(100), [Description] TEXT(255),
+    [ProductClass] TEXT(50), [Unit] TEXT(50), [Price] DECIMAL(11,2), [BarCode] TEXT(50), [QuickCode] TEXT(50),
+    [CustomItemKey] TEXT(50), [Closed] YESNO);
+CREATE TABLE [Permission] ([Permission] TEXT(50) NOT NULL PRIMARY KEY, [PermissionGroup] TEXT(50), [Description] TEXT(255));
+CREATE TABLE [PermissionGroup] ([PermissionGroup] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255));
+CREATE TABLE [ProductClass] ([ProductClass] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255));
+CREATE TABLE [PublicInformation] ([PublicInformationID] TEXT(50) NOT NULL PRIMARY KEY, [PublicInformationValue] TEXT(255));
+CREATE TABLE [Reports] ([ReportKey] TEXT(50) NOT NULL PRIMARY KEY, [Sequence] INTEGER, [ReportName] TEXT(100),
+    [ReportSeriesName] TEXT(100), [Description] TEXT(255), [ReportData] LONGBINARY, [DefaultReport] YESNO,
+    [SystemReport] YESNO, [ReportTemplete] YESNO);
+CREATE TABLE [Transact] ([TransactID] TEXT(50) NOT NULL PRIMARY KEY, [RegisterTime] DATETIME, [ActionType] TEXT(50),
+    [ActionDetailType] TEXT(50), [CustomerName] TEXT(50), [PayAmount] DECIMAL(11,2), [ReceiveAmount] DECIMAL(11,2),
+    [EmployeeName] TEXT(50), [PayType] TEXT(20), [WithItem] YESNO, [Remarks] TEXT(255), [LastUpdatedTime] DATETIME);
+CREATE TABLE [TransactItem] ([TransactItemID] TEXT(38) NOT NULL PRIMARY KEY, [TransactID] TEXT(50), [Sequence] INTEGER,
+    [ItemKey] TEXT(50), [Quantity] DECIMAL(11,2), [Price] DECIMAL(11,2), [Remarks] TEXT(255));
+CREATE INDEX [TransactItem_TransactID] ON [TransactItem] ([TransactID]);
+CREATE TABLE [TransactPayment] ([TransactPaymentID] TEXT(38) NOT NULL PRIMARY KEY, [TransactID] TEXT(50), [Sequence] INTEGER,
+    [RegisterTime] DATETIME, [AccountName] TEXT(50), [EmployeeName] TEXT(50), [VoucherNo] TEXT(50),
+    [PayAmount] DECIMAL(11,2), [ReceiveAmount] DECIMAL(11,2), [VoucherType] TEXT(50), [ActionPathName] TEXT(50),
+    [Remarks] TEXT(255));
+CREATE INDEX [TransactPayment_TransactID] ON [TransactPayment] ([TransactID]);
+CREATE TABLE [TransferMoney] ([TransferID] TEXT(38) NOT NULL PRIMARY KEY, [TransferDate] DATETIME,
+    [FromAccountName] TEXT(50), [ToAccountName] TEXT(50), [Amount] DECIMAL(11,2), [EmployeeName] TEXT(50), [Remarks] TEXT(255));
+CREATE TABLE [Unit] ([Unit] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255));
+CREATE TABLE [UserGroup] ([UserGroup] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255), [SystemGroup] YESNO);
+CREATE TABLE [UserGroupPermission] ([UserGroup] TEXT(50) NOT NULL, [Permission] TEXT(50) NOT NULL,
+    PRIMARY KEY ([UserGroup], [Permission]));
+CREATE TABLE [Users] ([UserID] TEXT(50) NOT NULL PRIMARY KEY, [UserName] TEXT(50), [UserPassword] TEXT(50),
+    [UserGroup] TEXT(50), [Remarks] TEXT(255), [Closed] YESNO);
+CREATE TABLE [Voucher] ([Voucher] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255), [Closed] YESNO);
+CREATE TABLE [system_DBVersion] ([Version] TEXT(20));
+
+-- Seed rows the data-file checks look for (values of ApplicationCommonConst).
+INSERT INTO [PublicInformation] VALUES ('ProductName', '易用流水账');
+INSERT INTO [PublicInformation] VALUES ('SystemLanguage', '简体中文');
+INSERT INTO [PublicInformation] VALUES ('DataBaseVersion', '3.29');
+INSERT INTO [system_DBVersion] VALUES ('3.29');
