@@ -18,7 +18,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.BackupData
         private static string XmlFileName()
         {
             string fileName = string.Empty;
-            int lastIndex = Application.ExecutablePath.LastIndexOf("\\");
+            int lastIndex = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (lastIndex >= 0)
             {
                 // Strips the version folder from CommonAppDataPath, so all versions share one

@@ -13,12 +13,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.DataGridColumnSize
         /// <summary>
         /// Returns the column-width file path, seeding a missing file from the embedded
         /// DataGridColumnSize resource. Returns an empty string when the executable path has no
-        /// backslash.
+        /// directory separator.
         /// </summary>
         private static string GetXMLFileName()
         {
             string sPath = string.Empty;
-            int nLastSplitterIndex = Application.ExecutablePath.LastIndexOf("\\");
+            int nLastSplitterIndex = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (nLastSplitterIndex >= 0)
             {
                 string sPath2 = Application.CommonAppDataPath.

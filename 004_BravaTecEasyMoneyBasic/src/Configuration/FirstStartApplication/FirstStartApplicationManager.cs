@@ -20,9 +20,9 @@ namespace BravaTec.EasyMoneyBasic.Configuration.FirstStartApplication
         private static string XmlFileName()
         {
             string fileName = string.Empty;
-            // A file name is built only when the executable path contains a backslash; otherwise
+            // A file name is built only when the executable path contains a directory separator; otherwise
             // nothing is created and the returned name is empty.
-            int lastIndex = Application.ExecutablePath.LastIndexOf("\\");
+            int lastIndex = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (lastIndex >= 0)
             {
                 // CommonAppDataPath ends with the product version; cutting that many characters

@@ -46,8 +46,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataFile
             //要保存的配置文件路径
             string configFilePath = string.Empty;
             //根据当前应用程序的文件路径来确定应该保存在哪个配置文件里
-            int iPosition = Application.ExecutablePath.LastIndexOf("\\");
-            // Without a backslash the returned path is empty. Reading then falls back to the
+            int iPosition = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
+            // Without a directory separator the returned path is empty. Reading then falls back to the
             // defaults, and saving does nothing.
             if (iPosition >= 0)
             {//如果找到了（以防万一）

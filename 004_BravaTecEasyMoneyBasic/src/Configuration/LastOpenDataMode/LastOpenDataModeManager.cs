@@ -20,9 +20,9 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataMode
         private static string XmlFileName()
         {
             string fileName = string.Empty;
-            // Without a backslash in the executable path, no file is created and the returned name
+            // Without a directory separator in the executable path, no file is created and the returned name
             // stays empty.
-            int lastIndex = Application.ExecutablePath.LastIndexOf("\\");
+            int lastIndex = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (lastIndex >= 0)
             {
                 // Stripping the trailing version folder from CommonAppDataPath keeps the file in

@@ -41,7 +41,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.MainFormStartStatus
         String GetFullFileName()
         {
             String strConfigFileName = String.Empty;
-            int indexOfSlash = System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\");
+            int indexOfSlash = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
 
             if (indexOfSlash >= 0)
             {

@@ -13,12 +13,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.OpenFileList
 
         /// <summary>
         /// Returns the recent-file path, creating the folder and file on first use. Returns an
-        /// empty string when the executable path has no backslash.
+        /// empty string when the executable path has no directory separator.
         /// </summary>
         private static string GetXMLFileName()
         {
             string sPath = string.Empty;
-            int nLastSplitterIndex = Application.ExecutablePath.LastIndexOf("\\");
+            int nLastSplitterIndex = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (nLastSplitterIndex >= 0)
             {
                 // Uses the same version-independent folder as the other settings files.

@@ -13,12 +13,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
     {
         /// <summary>
         /// Builds the shared backup-settings path, creating the folder and a default file on first
-        /// use. Returns an empty string when the executable path has no backslash.
+        /// use. Returns an empty string when the executable path has no directory separator.
         /// </summary>
         private static string GetXMLFileName()
         {
             string sPath = string.Empty;
-            int nLastSplitterIndex = Application.ExecutablePath.LastIndexOf("\\");
+            int nLastSplitterIndex = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (nLastSplitterIndex >= 0)
             {
                 // Strips the trailing version folder so every product version shares one file; a

@@ -14,7 +14,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerService
         private static String GetSettingFileFullPath()
         {
             String SettingFileFullPath = String.Empty;
-            int LastSlashOrBackSlashIndex = Application.ExecutablePath.LastIndexOf('\\');
+            int LastSlashOrBackSlashIndex = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (LastSlashOrBackSlashIndex >= 0)
             {
                 String BasePath = Application.CommonAppDataPath.Remove(Application.CommonAppDataPath.Length - Application.ProductVersion.Length);

@@ -22,8 +22,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.SystemSetting
             //要保存的配置文件路径
             string configFilePath = string.Empty;
             //根据当前应用程序的文件路径来确定应该保存在哪个配置文件里
-            int iPosition = Application.ExecutablePath.LastIndexOf("\\");
-            // With no backslash, the path stays empty. The FileStream calls in GetConfiguration
+            int iPosition = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
+            // With no directory separator, the path stays empty. The FileStream calls in GetConfiguration
             // and UpdateConfigurationDS then throw, and their catch blocks absorb the error.
             if (iPosition >= 0)
             {//如果找到了（以防万一）

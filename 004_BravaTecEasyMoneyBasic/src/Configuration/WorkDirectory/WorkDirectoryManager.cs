@@ -20,10 +20,10 @@ namespace BravaTec.EasyMoneyBasic.Configuration.WorkDirectory
         [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetFullFileName()
         {
-            // Stays empty when the executable path has no backslash, and callers then get an empty
+            // Stays empty when the executable path has no directory separator, and callers then get an empty
             // file name.
             String strConfigFileName = String.Empty;
-            int indexOfSlash = System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\");
+            int indexOfSlash = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
 
             if (indexOfSlash >= 0)
             {
