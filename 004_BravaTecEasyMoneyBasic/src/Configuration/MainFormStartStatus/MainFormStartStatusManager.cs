@@ -58,10 +58,11 @@ namespace BravaTec.EasyMoneyBasic.Configuration.MainFormStartStatus
 
                 if (!File.Exists(strConfigFileName))
                 {
-                    // A new file starts as a copy of the application's own exe configuration.
+                    // A new file starts as a copy of the application's own exe configuration, written even
+                    // when unchanged (Mono's SaveAs writes nothing otherwise).
                     System.Configuration.Configuration currentConfiguration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 
-                    currentConfiguration.SaveAs(strConfigFileName);
+                    currentConfiguration.SaveAs(strConfigFileName, ConfigurationSaveMode.Modified, true);
 
                     // Grants the local "users" group full control, so other accounts can save to
                     // the file later.
