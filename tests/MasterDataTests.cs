@@ -18,7 +18,7 @@ namespace BravaTec.EasyMoney.Tests
         /// Add two rows, rename one through Update, delete both in one call, then save a table
         /// with a renamed, a deleted and a new row, reading the keys back after each step.
         /// </summary>
-        private static void Job<TTable>(Action<string> add, Action<string, string> update, Action<string[]> delete,
+        internal static void Job<TTable>(Action<string> add, Action<string, string> update, Action<string[]> delete,
             Func<TTable> get, Action<TTable> save) where TTable : DataTable
         {
             Func<string> keys = () => string.Join(",", get().Rows.Cast<DataRow>().Select(r => (string)r[0]).OrderBy(k => k));

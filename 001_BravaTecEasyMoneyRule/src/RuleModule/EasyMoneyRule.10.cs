@@ -4,7 +4,6 @@ namespace BravaTec.EasyMoneyRule.RuleModule
     using System.Data;
     using BravaTec.EasyMoneyBasic;
     using BravaTec.EasyMoneyRule.Base;
-    using BravaTec.EasyMoneyRule.Service;
     using BravaTec.EasyMoneyData;
     using EasyMoneyDatabaseDataSetTableAdapters = BravaTec.EasyMoneyData.EasyMoneyDatabaseDataSetTableAdapters;
 
