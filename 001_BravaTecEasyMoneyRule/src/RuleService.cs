@@ -3,7 +3,7 @@ namespace BravaTec.EasyMoneyRule
     using System;
     using BravaTec.EasyMoneyBasic;
     using System.Runtime.Remoting;
-    using System.Configuration;
+    using Configuration = BravaTec.EasyMoneyBasic.Configuration;
     using System.Data.OleDb;
     using BravaTec.EasyMoneyData;
     using System.Runtime.Remoting.Messaging;
