@@ -5,8 +5,8 @@ using BravaTec.EasyMoneyBasic;
 namespace BravaTec.EasyMoney.Tests
 {
     /// <summary>
-    /// Base of the tests that need a data file: each test gets a fresh one, written from the clean
-    /// database resource as the example's `new` does, and made the shared database.
+    /// Base of the tests that need a data file: each test gets a fresh one, written by the example's
+    /// `new`, and made the shared database.
     /// </summary>
     public abstract class DataFileTest : IDisposable
     {
@@ -21,11 +21,7 @@ namespace BravaTec.EasyMoney.Tests
         public static string NewDataFile()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mdb");
-            using (Stream clean = typeof(ApplicationCommonData).Assembly.GetManifestResourceStream(ApplicationCommonConst.CleanDatabaseResourceLocation))
-            using (FileStream target = File.Create(file))
-            {
-                clean.CopyTo(target);
-            }
+            BravaTec.EasyMoney.Example.Program.NewDataFile(file);
             return file;
         }
 
