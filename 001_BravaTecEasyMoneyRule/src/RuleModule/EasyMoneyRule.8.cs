@@ -14,7 +14,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
     /// afterwards, and calls must not overlap on it. Every method carries NoInlining, so the JIT
     /// keeps each as its own stack frame.
     /// </summary>
-    public class EasyMoneyRule : RuleServiceBase
+    public partial class EasyMoneyRule : RuleServiceBase
     {
         #region Reports
 
@@ -591,9 +591,8 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
                 accountsAdapter.TransferMoneyFromAccount(Amount, FromAccountName);
                 accountsAdapter.TransferMoneyToAccount(Amount, ToAccountName);
-                // The new values are recorded as a row under a fresh GUID. TargetTransferID is
-                // used only to read the earlier values.
-                transferAdapter.TransferMoney(Guid.NewGuid().ToString(), TransferDate, FromAccountName, ToAccountName, Amount, EmployeeName, Remarks);
+                // The new values are written over the row TargetTransferID, which keeps its ID.
+                transferAdapter.Update(TargetTransferID, TransferDate, FromAccountName, ToAccountName, Amount, EmployeeName, Remarks, TargetTransferID);
 
                 //Submit and commit
                 DBTransaction.Commit();
