@@ -1,7 +1,7 @@
 -- Schema of a clean EasyMoney data file (SQLite DDL; the build runs it through sqlite3 and embeds
 -- the result as BravaTec.EasyMoneyData.EasyMoneyDatabase.mdb). Column types use Jet names that the
 -- SQLite provider maps to the .NET types of the typed tables: TEXT -> string, DECIMAL -> decimal,
--- INTEGER -> int, YESNO -> bool, DATETIME -> DateTime, LONGBINARY -> byte[].
+-- INTEGER -> int, YESNO -> bool, DATETIME -> DateTime, OLEOBJECT -> byte[].
 -- No foreign keys: the rules rename and delete keys without cascading. The "views" (TransactView,
 -- TransactItemView, ActiveUsersID) are SELECTs in their adapters, not stored here.
 
@@ -25,7 +25,7 @@ CREATE TABLE [PermissionGroup] ([PermissionGroup] TEXT(50) NOT NULL PRIMARY KEY,
 CREATE TABLE [ProductClass] ([ProductClass] TEXT(50) NOT NULL PRIMARY KEY, [Description] TEXT(255));
 CREATE TABLE [PublicInformation] ([PublicInformationID] TEXT(50) NOT NULL PRIMARY KEY, [PublicInformationValue] TEXT(255));
 CREATE TABLE [Reports] ([ReportKey] TEXT(50) NOT NULL PRIMARY KEY, [Sequence] INTEGER, [ReportName] TEXT(100),
-    [ReportSeriesName] TEXT(100), [Description] TEXT(255), [ReportData] LONGBINARY, [DefaultReport] YESNO,
+    [ReportSeriesName] TEXT(100), [Description] TEXT(255), [ReportData] OLEOBJECT, [DefaultReport] YESNO,
     [SystemReport] YESNO, [ReportTemplete] YESNO);
 CREATE TABLE [Transact] ([TransactID] TEXT(50) NOT NULL PRIMARY KEY, [RegisterTime] DATETIME, [ActionType] TEXT(50),
     [ActionDetailType] TEXT(50), [CustomerName] TEXT(50), [PayAmount] DECIMAL(11,2), [ReceiveAmount] DECIMAL(11,2),

@@ -5,6 +5,7 @@ using BravaTec.EasyMoneyData;
 using System.Data;
 using System.Data.OleDb;
 using System.Runtime.CompilerServices;
+using EasyMoneyDatabaseDataSetTableAdapters = BravaTec.EasyMoneyData.EasyMoneyDatabaseDataSetTableAdapters;
 
 namespace BravaTec.EasyMoneyRule.RuleModule
 {

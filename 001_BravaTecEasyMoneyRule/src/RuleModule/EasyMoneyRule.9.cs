@@ -11,6 +11,10 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 {
     public partial class EasyMoneyRule : RuleServiceBase
     {
+        // The message MergeTransact throws for a changed transaction. An obfuscated member: its
+        // text is hidden and is left unwritten.
+        private string KpLVLGlIe;
+
         #region >>> 財務管理 UpdateTransactReceive <<<
         //財務管理 UpdateTransactReceive
         /// <summary>
@@ -124,9 +128,8 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                     if (row.IsPayAmountNull()) { } else { newPayAmount = row.PayAmount; }
                     if (row.IsReceiveAmountNull()) { } else { newReceiveAmount = row.ReceiveAmount; }                    
                     #region 帳戶資料更新                        
-                    // A null ReceiveAmount makes the typed getter throw, which rolls back the
-                    // whole save, including the reversals above.
-                    accountsTableAdapter.TransferMoneyToAccount(row.ReceiveAmount, row.AccountName);
+                    // A missing ReceiveAmount counts as zero, as in the reversal above.
+                    accountsTableAdapter.TransferMoneyToAccount(newReceiveAmount, newAccountName);
                     #endregion
                     // Every stored payment of these transactions was removed above, so each row is
                     // forced to Added and the Update below inserts it. An update would match no
@@ -257,9 +260,8 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                     if (row.IsReceiveAmountNull()) { } else { newReceiveAmount = row.ReceiveAmount; }
 
                     #region 帳戶資料更新
-                    // A null PayAmount makes the typed getter throw, which rolls back the whole
-                    // save, including the reversals above.
-                    accountsTableAdapter.TransferMoneyFromAccount(row.PayAmount, row.AccountName);
+                    // A missing PayAmount counts as zero, as in the reversal above.
+                    accountsTableAdapter.TransferMoneyFromAccount(newPayAmount, newAccountName);
                     #endregion
 
                     row.SetAdded();
@@ -442,7 +444,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                     TargetTransact[i] = targetSourceReferenceDT[i].TransactID;
                     // ActionType matches the enum name case-insensitively. A row with a null or
                     // any other action type adds no payment row.
-                    if (!targetSourceReferenceDT[i].IsActionTypeNull() && targetSourceReferenceDT[i].ActionType.ToLower() == ApplicationEnum.ActionType.Receive.ToString().ToLower())
+                    if (!targetSourceReferenceDT[i].IsActionTypeNull() && targetSourceReferenceDT[i].ActionType.ToLower() == ApplicationEnum.ActionType.收入.ToString().ToLower())
                     {
                         // These zero defaults are written into the caller's table, so after the
                         // call its null totals and amounts read as 0.
@@ -458,7 +460,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                             newTransactPaymentRow.TransactPaymentID = System.Guid.NewGuid().ToString();
                             newTransactPaymentRow.TransactID = targetSourceReferenceDT[i].TransactID;
                             //2021.03.31 T1SA0187-Issue-6765 收款筆數是交易資料內原收款筆數，改為此交易過往數量
-                            newTransactPaymentRow.Sequence = Convert.ToInt32(transactPaymentTableAdapter.GetMaxTransactPaymentSequence(targetSourceReferenceDT[i].TransactID)) ;
+                            newTransactPaymentRow.Sequence = Convert.ToInt32(transactPaymentTableAdapter.GetMaxTransactPaymentSequence(targetSourceReferenceDT[i].TransactID)) + 1 ;
                             
                             newTransactPaymentRow.RegisterTime = DateTime.Now;
                             newTransactPaymentRow.AccountName = AccountName;
@@ -479,7 +481,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                         }                       
                     }
                     //支出
-                    if (!targetSourceReferenceDT[i].IsActionTypeNull() && targetSourceReferenceDT[i].ActionType.ToLower() == ApplicationEnum.ActionType.Pay.ToString().ToLower())
+                    if (!targetSourceReferenceDT[i].IsActionTypeNull() && targetSourceReferenceDT[i].ActionType.ToLower() == ApplicationEnum.ActionType.支出.ToString().ToLower())
                     {
                         if (targetSourceReferenceDT[i].IsTotalPayAmountNull()) { targetSourceReferenceDT[i].TotalPayAmount = 0; }
                         if (targetSourceReferenceDT[i].IsPayAmountNull()) { targetSourceReferenceDT[i].PayAmount = 0; }
@@ -491,7 +493,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                             EasyMoneyDatabaseDataSet.TransactPaymentRow newTransactPaymentRow = newTransactPaymentDT.NewTransactPaymentRow();
                             newTransactPaymentRow.TransactPaymentID = System.Guid.NewGuid().ToString();
                             newTransactPaymentRow.TransactID = targetSourceReferenceDT[i].TransactID;
-                            newTransactPaymentRow.Sequence = Convert.ToInt32(transactPaymentTableAdapter.GetMaxTransactPaymentSequence(targetSourceReferenceDT[i].TransactID));
+                            newTransactPaymentRow.Sequence = Convert.ToInt32(transactPaymentTableAdapter.GetMaxTransactPaymentSequence(targetSourceReferenceDT[i].TransactID)) + 1;
                             newTransactPaymentRow.RegisterTime = DateTime.Now;
                             newTransactPaymentRow.AccountName = AccountName;
                             newTransactPaymentRow.EmployeeName = EmployeeName;                            
@@ -551,24 +553,24 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                     {
                         throw ex;
                     }
-                    // A null count is treated as zero payments, which leads to BudgetAllocated.
+                    // A null count is treated as zero payments, which leads to PayInMany.
                     if (count.HasValue) { 
                         paymentCount = count.Value; 
                     } else { 
                         paymentCount = 0; 
                     }
                     // The count is taken after the inserts above, inside the same transaction.
-                    // Exactly one payment gives FullyPaid; zero, or two and more, gives
-                    // BudgetAllocated. Example: a first settlement leaves one payment and gives
-                    // FullyPaid; a second settlement of the same transaction gives
-                    // BudgetAllocated.
+                    // Exactly one payment gives PayInOne; zero, or two and more, gives
+                    // PayInMany. Example: a first settlement leaves one payment and gives
+                    // PayInOne; a second settlement of the same transaction gives
+                    // PayInMany.
                     if (paymentCount == 1)
                     {
-                        transactTableAdapter.UpdatePayTypeByTransactID(ApplicationEnum.PayType.FullyPaid.ToString(), TargetTransact[i]);
+                        transactTableAdapter.UpdatePayTypeByTransactID(ApplicationEnum.PayType.PayInOne.ToString(), TargetTransact[i]);
                     }
                     else
                     {
-                        transactTableAdapter.UpdatePayTypeByTransactID(ApplicationEnum.PayType.BudgetAllocated.ToString(), TargetTransact[i]);
+                        transactTableAdapter.UpdatePayTypeByTransactID(ApplicationEnum.PayType.PayInMany.ToString(), TargetTransact[i]);
                     }
                     // Every listed transaction is stamped, including one that got no new payment
                     // row.
@@ -607,120 +609,120 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                 if (referenceDT[i].TransactID != targetSourceReferenceDT[i].TransactID) {
                     returnValue = false;
                 }
-                    if((!referenceDT[i].IsRegisterTimeNull() || !referenceDT[i].IsRegisterTimeNull())){
-                        if(referenceDT[i].IsRegisterTimeNull() || referenceDT[i].IsRegisterTimeNull()){
+                    if((!referenceDT[i].IsRegisterTimeNull() || !targetSourceReferenceDT[i].IsRegisterTimeNull())){
+                        if(referenceDT[i].IsRegisterTimeNull() || targetSourceReferenceDT[i].IsRegisterTimeNull()){
                             returnValue = false;
                         }
-                        else if(referenceDT[i].RegisterTime != referenceDT[i].RegisterTime){
-                            returnValue = false;
-                        }
-                    }
-                    if ((!referenceDT[i].IsActionTypeNull() || !referenceDT[i].IsActionTypeNull()))
-                    {
-                        if (referenceDT[i].IsActionTypeNull() || referenceDT[i].IsActionTypeNull())
-                        {
-                            returnValue = false;
-                        }
-                        else if (referenceDT[i].ActionType != referenceDT[i].ActionType)
-                        {
+                        else if(referenceDT[i].RegisterTime != targetSourceReferenceDT[i].RegisterTime){
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsActionDetailTypeNull() || !referenceDT[i].IsActionDetailTypeNull()))
+                    if ((!referenceDT[i].IsActionTypeNull() || !targetSourceReferenceDT[i].IsActionTypeNull()))
                     {
-                        if (referenceDT[i].IsActionDetailTypeNull() || referenceDT[i].IsActionDetailTypeNull())
+                        if (referenceDT[i].IsActionTypeNull() || targetSourceReferenceDT[i].IsActionTypeNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].ActionDetailType != referenceDT[i].ActionDetailType)
+                        else if (referenceDT[i].ActionType != targetSourceReferenceDT[i].ActionType)
                         {
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsCustomerNameNull() || !referenceDT[i].IsCustomerNameNull()))
+                    if ((!referenceDT[i].IsActionDetailTypeNull() || !targetSourceReferenceDT[i].IsActionDetailTypeNull()))
                     {
-                        if (referenceDT[i].IsCustomerNameNull() || referenceDT[i].IsCustomerNameNull())
+                        if (referenceDT[i].IsActionDetailTypeNull() || targetSourceReferenceDT[i].IsActionDetailTypeNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].CustomerName != referenceDT[i].CustomerName)
+                        else if (referenceDT[i].ActionDetailType != targetSourceReferenceDT[i].ActionDetailType)
                         {
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsPayAmountNull() || !referenceDT[i].IsPayAmountNull()))
+                    if ((!referenceDT[i].IsCustomerNameNull() || !targetSourceReferenceDT[i].IsCustomerNameNull()))
                     {
-                        if (referenceDT[i].IsPayAmountNull() || referenceDT[i].IsPayAmountNull())
+                        if (referenceDT[i].IsCustomerNameNull() || targetSourceReferenceDT[i].IsCustomerNameNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].PayAmount != referenceDT[i].PayAmount)
+                        else if (referenceDT[i].CustomerName != targetSourceReferenceDT[i].CustomerName)
                         {
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsReceiveAmountNull() || !referenceDT[i].IsReceiveAmountNull()))
+                    if ((!referenceDT[i].IsPayAmountNull() || !targetSourceReferenceDT[i].IsPayAmountNull()))
                     {
-                        if (referenceDT[i].IsReceiveAmountNull() || referenceDT[i].IsReceiveAmountNull())
+                        if (referenceDT[i].IsPayAmountNull() || targetSourceReferenceDT[i].IsPayAmountNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].ReceiveAmount != referenceDT[i].ReceiveAmount)
+                        else if (referenceDT[i].PayAmount != targetSourceReferenceDT[i].PayAmount)
                         {
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsEmployeeNameNull() || !referenceDT[i].IsEmployeeNameNull()))
+                    if ((!referenceDT[i].IsReceiveAmountNull() || !targetSourceReferenceDT[i].IsReceiveAmountNull()))
                     {
-                        if (referenceDT[i].IsEmployeeNameNull() || referenceDT[i].IsEmployeeNameNull())
+                        if (referenceDT[i].IsReceiveAmountNull() || targetSourceReferenceDT[i].IsReceiveAmountNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].EmployeeName != referenceDT[i].EmployeeName)
+                        else if (referenceDT[i].ReceiveAmount != targetSourceReferenceDT[i].ReceiveAmount)
                         {
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsPayTypeNull() || !referenceDT[i].IsPayTypeNull()))
+                    if ((!referenceDT[i].IsEmployeeNameNull() || !targetSourceReferenceDT[i].IsEmployeeNameNull()))
                     {
-                        if (referenceDT[i].IsPayTypeNull() || referenceDT[i].IsPayTypeNull())
+                        if (referenceDT[i].IsEmployeeNameNull() || targetSourceReferenceDT[i].IsEmployeeNameNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].PayType != referenceDT[i].PayType)
+                        else if (referenceDT[i].EmployeeName != targetSourceReferenceDT[i].EmployeeName)
                         {
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsWithItemNull() || !referenceDT[i].IsWithItemNull()))
+                    if ((!referenceDT[i].IsPayTypeNull() || !targetSourceReferenceDT[i].IsPayTypeNull()))
                     {
-                        if (referenceDT[i].IsWithItemNull() || referenceDT[i].IsWithItemNull())
+                        if (referenceDT[i].IsPayTypeNull() || targetSourceReferenceDT[i].IsPayTypeNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].WithItem != referenceDT[i].WithItem)
+                        else if (referenceDT[i].PayType != targetSourceReferenceDT[i].PayType)
                         {
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsRemarksNull() || !referenceDT[i].IsRemarksNull()))
+                    if ((!referenceDT[i].IsWithItemNull() || !targetSourceReferenceDT[i].IsWithItemNull()))
                     {
-                        if (referenceDT[i].IsRemarksNull() || referenceDT[i].IsRemarksNull())
+                        if (referenceDT[i].IsWithItemNull() || targetSourceReferenceDT[i].IsWithItemNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].Remarks != referenceDT[i].Remarks)
+                        else if (referenceDT[i].WithItem != targetSourceReferenceDT[i].WithItem)
                         {
                             returnValue = false;
                         }
                     }
-                    if ((!referenceDT[i].IsLastUpdatedTimeNull() || !referenceDT[i].IsLastUpdatedTimeNull()))
+                    if ((!referenceDT[i].IsRemarksNull() || !targetSourceReferenceDT[i].IsRemarksNull()))
                     {
-                        if (referenceDT[i].IsLastUpdatedTimeNull() || referenceDT[i].IsLastUpdatedTimeNull())
+                        if (referenceDT[i].IsRemarksNull() || targetSourceReferenceDT[i].IsRemarksNull())
                         {
                             returnValue = false;
                         }
-                        else if (referenceDT[i].LastUpdatedTime != referenceDT[i].LastUpdatedTime)
+                        else if (referenceDT[i].Remarks != targetSourceReferenceDT[i].Remarks)
+                        {
+                            returnValue = false;
+                        }
+                    }
+                    if ((!referenceDT[i].IsLastUpdatedTimeNull() || !targetSourceReferenceDT[i].IsLastUpdatedTimeNull()))
+                    {
+                        if (referenceDT[i].IsLastUpdatedTimeNull() || targetSourceReferenceDT[i].IsLastUpdatedTimeNull())
+                        {
+                            returnValue = false;
+                        }
+                        else if (referenceDT[i].LastUpdatedTime != targetSourceReferenceDT[i].LastUpdatedTime)
                         {
                             returnValue = false;
                         }
