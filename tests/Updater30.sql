@@ -10,7 +10,7 @@ CREATE TABLE Employees (EmployeeName TEXT(50) PRIMARY KEY);
 CREATE TABLE Item (ItemKey TEXT(50) PRIMARY KEY);
 CREATE TABLE ProductClass (ProductClass TEXT(50) PRIMARY KEY);
 CREATE TABLE PublicInformation (PublicInformationID TEXT(50) PRIMARY KEY, PublicInformationValue TEXT(255));
-CREATE TABLE Reports (ReportKey TEXT(50) PRIMARY KEY, Sequence INT, ReportName TEXT(100), ReportSeriesName TEXT(100), Description TEXT(255), ReportData LONGBINARY, DefaultReport YESNO, SystemReport YESNO, ReportTemplete YESNO);
+CREATE TABLE Reports (ReportKey TEXT(50) PRIMARY KEY, Sequence INT, ReportName TEXT(100), ReportSeriesName TEXT(100), Description TEXT(255), ReportData OLEOBJECT, DefaultReport YESNO, SystemReport YESNO, ReportTemplete YESNO);
 CREATE TABLE Transact (TransactID TEXT(50) PRIMARY KEY);
 CREATE TABLE TransactItem (TransactItemID TEXT(38) PRIMARY KEY);
 CREATE TABLE TransactPayment (TransactPaymentID TEXT(38) PRIMARY KEY);
