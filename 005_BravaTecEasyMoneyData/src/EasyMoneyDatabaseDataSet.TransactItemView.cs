@@ -32,52 +32,11 @@ namespace BravaTec.EasyMoneyData
             }
         }
 
-        public class TransactItemViewRow : EasyMoneyDataRow
+        /// <summary>A transaction item row with its item's name and unit.</summary>
+        public class TransactItemViewRow : TransactItemRow
         {
             internal TransactItemViewRow(DataRowBuilder builder) : base(builder)
             {
-            }
-
-            public string TransactItemID
-            {
-                get { return GetValue<string>("TransactItemID"); }
-                set { this["TransactItemID"] = value; }
-            }
-
-            public string TransactID
-            {
-                get { return GetValue<string>("TransactID"); }
-                set { this["TransactID"] = value; }
-            }
-
-            public int Sequence
-            {
-                get { return GetValue<int>("Sequence"); }
-                set { this["Sequence"] = value; }
-            }
-
-            public string ItemKey
-            {
-                get { return GetValue<string>("ItemKey"); }
-                set { this["ItemKey"] = value; }
-            }
-
-            public decimal Quantity
-            {
-                get { return GetValue<decimal>("Quantity"); }
-                set { this["Quantity"] = value; }
-            }
-
-            public decimal Price
-            {
-                get { return GetValue<decimal>("Price"); }
-                set { this["Price"] = value; }
-            }
-
-            public string Remarks
-            {
-                get { return GetValue<string>("Remarks"); }
-                set { this["Remarks"] = value; }
             }
 
             public string ItemName

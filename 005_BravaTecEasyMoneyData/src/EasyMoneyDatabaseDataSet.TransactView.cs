@@ -34,82 +34,11 @@ namespace BravaTec.EasyMoneyData
             }
         }
 
-        public class TransactViewRow : EasyMoneyDataRow
+        /// <summary>A transaction row with the totals of its payments and the null tests callers use.</summary>
+        public class TransactViewRow : TransactRow
         {
             internal TransactViewRow(DataRowBuilder builder) : base(builder)
             {
-            }
-
-            public string TransactID
-            {
-                get { return GetValue<string>("TransactID"); }
-                set { this["TransactID"] = value; }
-            }
-
-            public DateTime RegisterTime
-            {
-                get { return GetValue<DateTime>("RegisterTime"); }
-                set { this["RegisterTime"] = value; }
-            }
-
-            public string ActionType
-            {
-                get { return GetValue<string>("ActionType"); }
-                set { this["ActionType"] = value; }
-            }
-
-            public string ActionDetailType
-            {
-                get { return GetValue<string>("ActionDetailType"); }
-                set { this["ActionDetailType"] = value; }
-            }
-
-            public string CustomerName
-            {
-                get { return GetValue<string>("CustomerName"); }
-                set { this["CustomerName"] = value; }
-            }
-
-            public decimal PayAmount
-            {
-                get { return GetValue<decimal>("PayAmount"); }
-                set { this["PayAmount"] = value; }
-            }
-
-            public decimal ReceiveAmount
-            {
-                get { return GetValue<decimal>("ReceiveAmount"); }
-                set { this["ReceiveAmount"] = value; }
-            }
-
-            public string EmployeeName
-            {
-                get { return GetValue<string>("EmployeeName"); }
-                set { this["EmployeeName"] = value; }
-            }
-
-            public string PayType
-            {
-                get { return GetValue<string>("PayType"); }
-                set { this["PayType"] = value; }
-            }
-
-            public bool WithItem
-            {
-                get { return GetValue<bool>("WithItem"); }
-                set { this["WithItem"] = value; }
-            }
-
-            public string Remarks
-            {
-                get { return GetValue<string>("Remarks"); }
-                set { this["Remarks"] = value; }
-            }
-
-            public DateTime LastUpdatedTime
-            {
-                get { return GetValue<DateTime>("LastUpdatedTime"); }
-                set { this["LastUpdatedTime"] = value; }
             }
 
             public decimal TotalPayAmount
