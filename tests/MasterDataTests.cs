@@ -114,6 +114,17 @@ namespace BravaTec.EasyMoney.Tests
         }
 
         [Fact]
+        public void TextKeysAndComparisonsIgnoreCase()
+        {
+            rule.AddCustomerClass("VIP", "d");
+            Assert.ThrowsAny<Exception>(() => rule.AddCustomerClass("vip", "d"));
+            Assert.Equal("VIP", rule.GetCustomerClass().Rows.Cast<DataRow>().Single(r => ((string)r[0]).Length == 3)[0]);
+            rule.CreateNewAccount("Cash", 10m, "t", "n", "a", "r", false);
+            Assert.True(rule.CheckAccountNameExists("CASH"));
+            Assert.Single(rule.GetAccounts().Rows.Cast<DataRow>().Where(r => ((string)r[0]).ToUpperInvariant() == "CASH"));
+        }
+
+        [Fact]
         public void FailedWriteInsideTheTransactionLeavesNothingBehind()
         {
             var table = rule.GetCustomerClass();
