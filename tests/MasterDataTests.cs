@@ -118,10 +118,10 @@ namespace BravaTec.EasyMoney.Tests
         {
             rule.AddCustomerClass("VIP", "d");
             Assert.ThrowsAny<Exception>(() => rule.AddCustomerClass("vip", "d"));
-            Assert.Equal("VIP", rule.GetCustomerClass().Rows.Cast<DataRow>().Single(r => ((string)r[0]).Length == 3)[0]);
+            Assert.Equal("VIP", rule.GetCustomerClass().Rows.Cast<DataRow>().Single()[0]);
             rule.CreateNewAccount("Cash", 10m, "t", "n", "a", "r", false);
             Assert.True(rule.CheckAccountNameExists("CASH"));
-            Assert.Single(rule.GetAccounts().Rows.Cast<DataRow>().Where(r => ((string)r[0]).ToUpperInvariant() == "CASH"));
+            Assert.Equal("Cash", rule.GetAccounts().Rows.Cast<DataRow>().Single()[0]);
         }
 
         [Fact]
