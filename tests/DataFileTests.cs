@@ -17,6 +17,7 @@ namespace BravaTec.EasyMoney.Tests
             var service = new DataFileService();
             Assert.True(service.CheckRightSystemDataBaseFie(DataFile));
             Assert.Equal("3.29", service.GetPublicInformationValueByPublicInformationID("DataBaseVersion", DataFile));
+            Assert.Equal("", service.GetPublicInformationValueByPublicInformationID("none", DataFile));
 
             string text = DataFile + ".txt";
             File.WriteAllText(text, "not a data file");
@@ -45,6 +46,7 @@ namespace BravaTec.EasyMoney.Tests
             Assert.True(check.CheckPublicInformationIDExists(ApplicationCommonConst.SystemLanguageKey));
             Assert.Equal(ApplicationCommonConst.ProductNameValue,
                 check.GetPublicInformationValueByPublicInformationID(ApplicationCommonConst.ProductNameKey));
+            Assert.Equal("", check.GetPublicInformationValueByPublicInformationID("none"));
         }
 
         [Fact]

@@ -16,7 +16,8 @@ namespace BravaTec.EasyMoney.Tests
 
         /// <summary>
         /// Add two rows, rename one through Update, delete both in one call, then save a table
-        /// with a renamed, a deleted and a new row, reading the keys back after each step.
+        /// with a renamed, a deleted and a new row, reading the keys back after each step. A save
+        /// whose second new row fails writes nothing and keeps both rows pending for the next save.
         /// </summary>
         internal static void Job<TTable>(Action<string> add, Action<string, string> update, Action<string[]> delete,
             Func<TTable> get, Action<TTable> save) where TTable : DataTable
@@ -39,6 +40,19 @@ namespace BravaTec.EasyMoney.Tests
             table.Rows.Add(added);
             save(table);
             Assert.Equal("F,G", keys());
+            table = get();
+            foreach (string key in new[] { "H", "I" })
+            {
+                DataRow row = table.NewRow();
+                row[0] = key;
+                table.Rows.Add(row);
+            }
+            add("I");
+            Assert.ThrowsAny<Exception>(() => save(table));
+            Assert.Equal("F,G,I", keys());
+            delete(new[] { "I" });
+            save(table);
+            Assert.Equal("F,G,H,I", keys());
         }
 
         [Fact]

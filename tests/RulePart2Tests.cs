@@ -96,7 +96,7 @@ namespace BravaTec.EasyMoney.Tests
         {
             MasterDataTests.Job(k => rule.AddUsers(k, "n", "p", "g", "r", false),
                 (k, o) => rule.UpdateUsers(k, "n", "p", "g", "r", false, o), rule.DeleteUsers, rule.GetUsers, rule.SaveUsers);
-            rule.DeleteUsers(new[] { "F", "G" });
+            rule.DeleteUsers(new[] { "F", "G", "H", "I" });
             rule.AddUsers("closed", "n", "p", "g", "r", true);
             rule.AddUsers("open", "n", "p", "g", "r", false);
             Assert.True(rule.GetTargetUser("closed")[0].Closed);

@@ -104,6 +104,13 @@ namespace BravaTec.EasyMoney.Tests
             table.Rows.Add("h", "p4");
             rule.SaveUserGroupPermission(table);
             Assert.Equal("p3,p4", string.Join(",", Rows(rule.GetUserGroupPermission()).Select(r => r.Permission).OrderBy(p => p)));
+            table.Rows.Add("h", "p5");
+            table.Rows.Add("h", "p6");
+            rule.AddUserGroupPermission("h", "p6");
+            Assert.ThrowsAny<Exception>(() => rule.SaveUserGroupPermission(table));
+            rule.UpdateUserGroupPermission("h", "p7", "h", "p6");
+            rule.SaveUserGroupPermission(table);
+            Assert.Equal("p3,p4,p5,p6,p7", string.Join(",", Rows(rule.GetUserGroupPermission()).Select(r => r.Permission).OrderBy(p => p)));
         }
 
         [Fact]

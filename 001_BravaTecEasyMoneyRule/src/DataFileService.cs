@@ -167,15 +167,21 @@ namespace BravaTec.EasyMoneyRule
                 ApplicationDataConnection.Open();
             }
             pITA.Connection = ApplicationDataConnection;
-            if (Convert.ToBoolean(pITA.CheckPublicInformationExists(PublicInformationID, PublicInformationValue)))
+            try
             {
-                ReturnValue = true;
+                if (Convert.ToBoolean(pITA.CheckPublicInformationExists(PublicInformationID, PublicInformationValue)))
+                {
+                    ReturnValue = true;
+                }
+                else
+                {
+                    ReturnValue = false;
+                }
             }
-            else
+            finally
             {
-                ReturnValue = false;
+                ApplicationDataConnection.Close();
             }
-            ApplicationDataConnection.Close();
             return (ReturnValue);
         }
 
@@ -291,8 +297,8 @@ namespace BravaTec.EasyMoneyRule
         /// </summary>
         public string GetPublicInformationValueByPublicInformationID(string PublicInformationID, string targetFile)
         {
-            // The connection is neither opened nor closed here. A null query result makes ToString
-            // throw instead of giving a value.
+            // The connection is neither opened nor closed here. An ID with no row gives an empty
+            // string.
             string ReturnValue = string.Empty;
             OleDbConnection ApplicationDataConnection = new OleDbConnection();
             ApplicationDataConnection.ConnectionString =
@@ -300,8 +306,8 @@ namespace BravaTec.EasyMoneyRule
             EasyMoneyDatabaseDataSetTableAdapters.PublicInformationTableAdapter pITA =
                 new EasyMoneyDatabaseDataSetTableAdapters.PublicInformationTableAdapter();
             pITA.Connection = ApplicationDataConnection;
-            ReturnValue = (pITA.GetPublicInformationValueByPublicInformationID
-                (PublicInformationID)).ToString();
+            ReturnValue = Convert.ToString(pITA.GetPublicInformationValueByPublicInformationID
+                (PublicInformationID));
             return (ReturnValue);
         }
 

@@ -177,8 +177,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
             {
                 // Inserted, modified and deleted rows are all written in one transaction, so a
                 // partial save is never committed.
-                currentTableAdapter.Update(targetDataTable);
+                currentTableAdapter.Update((BravaTec.EasyMoneyData.EasyMoneyDatabaseDataSet.PublicInformationDataTable)targetDataTable.GetChanges());
                 currentTransaction.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {

@@ -239,8 +239,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
             {
                 // Rows are written by RowState; a row that matches no record raises
                 // DBConcurrencyException and the whole save is rolled back.
-                currentTableAdapter.Update(targetDataTable);
+                currentTableAdapter.Update((BravaTec.EasyMoneyData.EasyMoneyDatabaseDataSet.UsersDataTable)targetDataTable.GetChanges());
                 currentTransaction.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {

@@ -176,8 +176,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
             {
                 // Added, edited and removed rows are written together; any failure rolls back the
                 // whole save.
-                currentTableAdapter.Update(targetDataTable);
+                currentTableAdapter.Update((BravaTec.EasyMoneyData.EasyMoneyDatabaseDataSet.ProductClassDataTable)targetDataTable.GetChanges());
                 currentTransaction.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {

@@ -198,8 +198,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                 // Each changed row is sent as an insert, update or delete by its RowState; a row
                 // that affects no record raises DBConcurrencyException, which rolls back the whole
                 // batch.
-                currentTableAdapter.Update(targetDataTable);
+                currentTableAdapter.Update((BravaTec.EasyMoneyData.EasyMoneyDatabaseDataSet.TransferMoneyDataTable)targetDataTable.GetChanges());
                 currentTransaction.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {

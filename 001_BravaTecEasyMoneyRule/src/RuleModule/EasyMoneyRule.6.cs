@@ -187,13 +187,14 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                // Update writes every added, changed and deleted row, and by default accepts each
-                // row's changes as soon as that row is written. If a later row fails and the
-                // transaction rolls back, the rows written before it are no longer flagged as
-                // changed even though the database has reverted them. A row whose update or delete
-                // touches no database row raises DBConcurrencyException, which also rolls back.
-                ada.Update(targetDataTable);
+                // Update writes every added, changed and deleted row from a copy of the changes, so
+                // if a later row fails and the transaction rolls back, every row of the table is
+                // still flagged as changed; they are accepted only after the commit. A row whose
+                // update or delete touches no database row raises DBConcurrencyException, which also
+                // rolls back.
+                ada.Update((EasyMoneyData.EasyMoneyDatabaseDataSet.UnitDataTable)targetDataTable.GetChanges());
                 tran.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {
@@ -361,11 +362,12 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                // Same as SaveUnit: if a row fails, earlier rows stay accepted in the table after
-                // the rollback, and an update or delete that matches no row raises
+                // Same as SaveUnit: if a row fails, the table's rows stay pending after the
+                // rollback, and an update or delete that matches no row raises
                 // DBConcurrencyException.
-                ada.Update(targetDataTable);
+                ada.Update((EasyMoneyData.EasyMoneyDatabaseDataSet.ItemDataTable)targetDataTable.GetChanges());
                 tran.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {
@@ -533,11 +535,12 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                // Same as SaveUnit: if a row fails, earlier rows stay accepted in the table after
-                // the rollback, and an update or delete that matches no row raises
+                // Same as SaveUnit: if a row fails, the table's rows stay pending after the
+                // rollback, and an update or delete that matches no row raises
                 // DBConcurrencyException.
-                ada.Update(targetDataTable);
+                ada.Update((EasyMoneyData.EasyMoneyDatabaseDataSet.PermissionDataTable)targetDataTable.GetChanges());
                 tran.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {
@@ -705,11 +708,12 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                // Same as SaveUnit: if a row fails, earlier rows stay accepted in the table after
-                // the rollback, and an update or delete that matches no row raises
+                // Same as SaveUnit: if a row fails, the table's rows stay pending after the
+                // rollback, and an update or delete that matches no row raises
                 // DBConcurrencyException.
-                ada.Update(targetDataTable);
+                ada.Update((EasyMoneyData.EasyMoneyDatabaseDataSet.PermissionGroupDataTable)targetDataTable.GetChanges());
                 tran.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {

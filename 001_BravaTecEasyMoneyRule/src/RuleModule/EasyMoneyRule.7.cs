@@ -86,13 +86,12 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 			try 
 			{	
 
-				// Update sends the added, changed and deleted rows in one pass. By the DataAdapter
-				// default it marks each row unchanged as soon as that row's command succeeds. If a
-				// later row or the commit fails, the database rolls those rows back, but they stay
-				// marked unchanged in this table, so saving the same table again will not resend
-				// them.
-				adapter.Update(targetDataTable);			
+				// Update sends the added, changed and deleted rows in one pass, from a copy of the
+				// changes. The rows of this table are marked unchanged only after the commit, so if
+				// a later row or the commit fails, saving the same table again resends them all.
+				adapter.Update((EasyMoneyDatabaseDataSet.UserGroupPermissionDataTable)targetDataTable.GetChanges());			
 				myTransaction.Commit();				
+				targetDataTable.AcceptChanges();
 			}
 			catch(Exception exc)
 			{				
@@ -272,8 +271,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 			try 
 			{	
 
-				adapter.Update(targetDataTable);			
+				adapter.Update((EasyMoneyDatabaseDataSet.UserGroupDataTable)targetDataTable.GetChanges());			
 				myTransaction.Commit();				
+				targetDataTable.AcceptChanges();
 			}
 			catch(Exception exc)
 			{				
@@ -367,8 +367,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 			try 
 			{	
 
-				adapter.Update(targetDataTable);			
+				adapter.Update((EasyMoneyDatabaseDataSet.TransactDataTable)targetDataTable.GetChanges());			
 				myTransaction.Commit();				
+				targetDataTable.AcceptChanges();
 			}
 			catch(Exception exc)
 			{				
@@ -485,8 +486,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 			try 
 			{	
 
-				adapter.Update(targetDataTable);			
+				adapter.Update((EasyMoneyDatabaseDataSet.TransactItemDataTable)targetDataTable.GetChanges());			
 				myTransaction.Commit();				
+				targetDataTable.AcceptChanges();
 			}
 			catch(Exception exc)
 			{				
@@ -575,8 +577,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 			try 
 			{	
 
-				adapter.Update(targetDataTable);			
+				adapter.Update((EasyMoneyDatabaseDataSet.TransactItemViewDataTable)targetDataTable.GetChanges());			
 				myTransaction.Commit();				
+				targetDataTable.AcceptChanges();
 			}
 			catch(Exception exc)
 			{				
@@ -666,8 +669,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 			try 
 			{	
 
-				adapter.Update(targetDataTable);			
+				adapter.Update((EasyMoneyDatabaseDataSet.TransactPaymentDataTable)targetDataTable.GetChanges());			
 				myTransaction.Commit();				
+				targetDataTable.AcceptChanges();
 			}
 			catch(Exception exc)
 			{				

@@ -212,8 +212,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
             {
                 // Update sends every inserted, modified and deleted row through the adapter inside
                 // this one transaction, so one failing row rolls back the rows already sent.
-                adapter.Update(targetDataTable);
+                adapter.Update((EasyMoneyDatabaseDataSet.ReportsDataTable)targetDataTable.GetChanges());
                 DBTransaction.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception ex)
             {
@@ -544,6 +545,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
             {
                 ApplicationCommonData.DBConnection.Close();
                 accountsAdapter.Dispose();
+                transferAdapter.Dispose();
             }
         }
 
@@ -606,6 +608,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
             {
                 ApplicationCommonData.DBConnection.Close();
                 accountsAdapter.Dispose();
+                transferAdapter.Dispose();
             }
         }
 
@@ -662,6 +665,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
             finally
             {
                 ApplicationCommonData.DBConnection.Close();
+                accountsAdapter.Dispose();
                 transferAdapter.Dispose();
             }
         }

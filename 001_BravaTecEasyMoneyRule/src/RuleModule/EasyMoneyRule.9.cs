@@ -590,6 +590,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                 transactTableAdapter.Dispose();
                 transactPaymentTableAdapter.Dispose();
                 accountsTableAdapter.Dispose();
+                transactViewTableAdapter.Dispose();
             }
 
         }

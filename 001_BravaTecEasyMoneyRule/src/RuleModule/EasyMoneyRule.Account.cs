@@ -88,8 +88,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                taData.Update(targetDataTable);
+                taData.Update((EasyMoneyDatabaseDataSet.AccountsDataTable)targetDataTable.GetChanges());
                 conTra.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception e)
             {

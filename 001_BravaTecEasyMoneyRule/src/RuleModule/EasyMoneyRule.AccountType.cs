@@ -209,11 +209,12 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                // Update sends inserts, edits and deletes row by row and accepts each row as it
-                // succeeds, so after a rollback the rows saved before the failure no longer show
-                // as changed.
-                taData.Update(targetDataTable);
+                // Update sends inserts, edits and deletes row by row from a copy of the changes; the
+                // table's rows are accepted only after the commit, so after a rollback they all
+                // still show as changed.
+                taData.Update((EasyMoneyDatabaseDataSet.AccountTypeDataTable)targetDataTable.GetChanges());
                 conTra.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception e)
             {

@@ -216,10 +216,11 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                // Rows already written are accepted in the table as Update goes, so a later
-                // failure rolls back the database but not their row state.
-                taData.Update(targetDataTable);
+                // Rows are written from a copy of the changes and accepted in the table only after
+                // the commit, so a later failure leaves them all pending.
+                taData.Update((EasyMoneyDatabaseDataSet.ActionDetailTypeDataTable)targetDataTable.GetChanges());
                 conTra.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception e)
             {

@@ -207,10 +207,11 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                // Changes are applied row by row and each succeeding row is accepted at once;
-                // after a rollback those rows are no longer marked as changed.
-                taData.Update(targetDataTable);
+                // Changes are applied row by row from a copy and accepted only after the commit;
+                // after a rollback every row is still marked as changed.
+                taData.Update((EasyMoneyDatabaseDataSet.EmployeesDataTable)targetDataTable.GetChanges());
                 conTra.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception e)
             {

@@ -211,10 +211,11 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
             try
             {
-                // Update accepts each row as it succeeds, so after a failure and rollback the rows
-                // saved earlier show as unchanged while the database still holds their old values.
-                taData.Update(targetDataTable);
+                // Update writes a copy of the changes, and the rows are accepted only after the
+                // commit, so after a failure and rollback they all still show as changed.
+                taData.Update((EasyMoneyDatabaseDataSet.VoucherDataTable)targetDataTable.GetChanges());
                 conTra.Commit();
+                targetDataTable.AcceptChanges();
             }
             catch (Exception e)
             {

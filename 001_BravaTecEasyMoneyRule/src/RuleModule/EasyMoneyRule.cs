@@ -220,8 +220,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                 {
                     // Update sends each changed row by its row state: added rows are inserted,
                     // modified rows are updated, deleted rows are deleted.
-                    _TableAdapter.Update(targetDataTable);
+                    _TableAdapter.Update((EasyMoneyDatabaseDataSet.CustomerClassDataTable)targetDataTable.GetChanges());
                     _Transaction.Commit();
+                    targetDataTable.AcceptChanges();
                 }
                 catch (Exception ex)
                 {
@@ -448,8 +449,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                 _TableAdapter.OleDbTransaction = _Transaction;
                 try
                 {
-                    _TableAdapter.Update(targetDataTable);
+                    _TableAdapter.Update((EasyMoneyDatabaseDataSet.CustomersDataTable)targetDataTable.GetChanges());
                     _Transaction.Commit();
+                    targetDataTable.AcceptChanges();
                 }
                 catch (Exception ex)
                 {
@@ -650,8 +652,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                 _TableAdapter.OleDbTransaction = _Transaction;
                 try
                 {
-                    _TableAdapter.Update(targetDataTable);
+                    _TableAdapter.Update((EasyMoneyDatabaseDataSet.ActionPathDataTable)targetDataTable.GetChanges());
                     _Transaction.Commit();
+                    targetDataTable.AcceptChanges();
                 }
                 catch (Exception ex)
                 {
@@ -848,8 +851,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                 _TableAdapter.OleDbTransaction = _Transaction;
                 try
                 {
-                    _TableAdapter.Update(targetDataTable);
+                    _TableAdapter.Update((EasyMoneyDatabaseDataSet.ActionTypeDataTable)targetDataTable.GetChanges());
                     _Transaction.Commit();
+                    targetDataTable.AcceptChanges();
                 }
                 catch (Exception ex)
                 {

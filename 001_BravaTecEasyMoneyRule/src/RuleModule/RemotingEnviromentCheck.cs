@@ -269,14 +269,14 @@ namespace BravaTec.EasyMoneyRule.RuleModule
         public string GetPublicInformationValueByPublicInformationID(string PublicInformationID)
         {
             string ReturnValue = string.Empty;
-            // Uses the shared connection as found, without opening or closing it. A null query
-            // result makes ToString throw.
+            // Uses the shared connection as found, without opening or closing it. An ID with no
+            // row gives an empty string.
             OleDbConnection ApplicationDataConnection = ApplicationCommonData.DBConnection;
             EasyMoneyDatabaseDataSetTableAdapters.PublicInformationTableAdapter pITA =
                 new EasyMoneyDatabaseDataSetTableAdapters.PublicInformationTableAdapter();
             pITA.Connection = ApplicationDataConnection;
-            ReturnValue = (pITA.GetPublicInformationValueByPublicInformationID
-                (PublicInformationID)).ToString();
+            ReturnValue = Convert.ToString(pITA.GetPublicInformationValueByPublicInformationID
+                (PublicInformationID));
             return (ReturnValue);
         }
 
