@@ -42,6 +42,9 @@ namespace BravaTec.EasyMoney.Tests
                     "TransferMoney|自定定报|0|1"),
                     Sqlite(file, "SELECT ReportKey, ReportSeriesName, DefaultReport, ReportTemplete FROM Reports ORDER BY ReportKey"));
                 Assert.Single(Directory.GetFiles(dir));
+
+                new UpdateEngine().UpdateDataBaseStructure("3.20", "3.12", file);
+                Assert.Equal("3.20|CNY", Sqlite(file, "SELECT group_concat(PublicInformationValue, '|') FROM (SELECT PublicInformationValue FROM PublicInformation WHERE PublicInformationID IN ('DataBaseVersion', 'CurrencyBase') ORDER BY PublicInformationID DESC)"));
             }
             finally
             {

@@ -286,6 +286,7 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0301
             }
             catch (Exception ex)
             {
+                File.Delete(file);
                 throw ex;
             }
             finally
@@ -398,6 +399,9 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0301
             catch (Exception ex)
             {
                 ts.Rollback();
+                // The new file is removed after a failed write, so no GUID-named file is left.
+                newConn.Close();
+                File.Delete(file);
                 throw ex;
             }
             finally

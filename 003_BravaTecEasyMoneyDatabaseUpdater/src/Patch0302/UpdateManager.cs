@@ -22,7 +22,7 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0302
         {
             var dateSet = new Patch0301DataSet();
 
-            string strLocalConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + SourceDataFile + "'";
+            string strLocalConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + SourceDataFile + "\"";
             var oleDbConnection = new OleDbConnection(strLocalConnection);
 
             var pubTa = new PublicInformationTableAdapter();

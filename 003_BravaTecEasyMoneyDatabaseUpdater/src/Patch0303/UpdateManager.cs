@@ -25,7 +25,7 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0303
         {
             var dateSet = new Patch0301DataSet();
 
-            string strLocalConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + SourceDataFile + "'";
+            string strLocalConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + SourceDataFile + "\"";
             var oleDbConnection = new OleDbConnection(strLocalConnection);
 
             var pubTa = new PublicInformationTableAdapter();

@@ -58,6 +58,19 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0320
                     dR2.PublicInformationValue = Resources.BaseCurrencyID;
                     DataSet1.PublicInformation.AddPublicInformationRow(dR2);
                 }
+                // The version row is set to 3.20 the same way, so the upgrade is recorded.
+                dR2 = DataSet1.PublicInformation.FindByPublicInformationID(DataBaseVersionKey);
+                if (dR2 != null)
+                {
+                    dR2.PublicInformationValue = DataBaseVersionValue;
+                }
+                else
+                {
+                    dR2 = DataSet1.PublicInformation.NewPublicInformationRow();
+                    dR2.PublicInformationID = DataBaseVersionKey;
+                    dR2.PublicInformationValue = DataBaseVersionValue;
+                    DataSet1.PublicInformation.AddPublicInformationRow(dR2);
+                }
             }
             catch (Exception eror)
             {

@@ -21,7 +21,7 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0328
         {
             var dateSet = new Patch0312DataSet();
 
-            string strLocalConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + SourceDataFile + "'";
+            string strLocalConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + SourceDataFile + "\"";
             var oleDbConnection = new OleDbConnection(strLocalConnection);
 
             var pubTa = new PublicInformationTableAdapter();
