@@ -20,8 +20,8 @@ using Xunit;
 
 namespace BravaTec.EasyMoney.Tests
 {
-    // Each test makes its settings file before the save it checks (a read, a first save): on Mono
-    // the call that creates the file loses its read or save (File.GetAccessControl throws
+    // Each test makes its settings file with a read before the save it checks: on Mono the call
+    // that creates the file loses its read, and a save throws (File.GetAccessControl throws
     // PlatformNotSupportedException); later calls work.
     // Saved values are new each run, so files left by earlier runs cannot make a test pass.
     public class SettingsTests
@@ -61,9 +61,7 @@ namespace BravaTec.EasyMoney.Tests
         public void LastOpenDataServerIsSavedAndReadBack()
         {
             var saved = new LastOpenDataServerOption { ServerLocation = NewText(), ServicePort = random.Next(1, 65536) };
-            // Saved twice, not read first: this file is shared with ServerServiceManager (the
-            // same <exe>.user.config), and a read that meets the other type leaves its stream open.
-            LastOpenDataServerManager.UpdateConfigurationDS(saved);
+            LastOpenDataServerManager.GetConfiguration();
             LastOpenDataServerManager.UpdateConfigurationDS(saved);
             var read = LastOpenDataServerManager.GetConfiguration();
             Assert.Equal(new object[] { saved.ServerLocation, saved.ServicePort }, new object[] { read.ServerLocation, read.ServicePort });
@@ -73,8 +71,7 @@ namespace BravaTec.EasyMoney.Tests
         public void ServerServicePortIsSavedAndReadBack()
         {
             int port = random.Next(1, 65536);
-            // Saved twice, not read first: see LastOpenDataServerIsSavedAndReadBack.
-            ServerServiceManager.UpdateConfigurationDS(new ServerServiceOption { ServicePort = port });
+            ServerServiceManager.GetConfiguration();
             ServerServiceManager.UpdateConfigurationDS(new ServerServiceOption { ServicePort = port });
             Assert.Equal(port, ServerServiceManager.GetConfiguration().ServicePort);
         }

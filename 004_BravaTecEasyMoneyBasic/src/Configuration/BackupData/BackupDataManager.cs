@@ -80,12 +80,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.BackupData
             try
             {
                 // WriteXml in its default mode writes data without the schema and replaces the
-                // whole file. Errors, including a null argument, are swallowed.
+                // whole file. Errors, including a null argument, reach the caller.
                 newBackupRestoreOption.WriteXml(XmlFileName());
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
+                throw ex;
             }
         }
     }

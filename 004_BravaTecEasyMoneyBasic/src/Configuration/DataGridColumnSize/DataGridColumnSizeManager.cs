@@ -82,7 +82,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.DataGridColumnSize
             }
             catch (Exception ee)
             {
-                ee.Message.ToString();
+                throw ee;
             }
         }
     }

@@ -75,10 +75,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.FirstStartApplication
             try
             {
                 var serializer = new XmlSerializer(result.GetType());
-                var fs = new FileStream(XmlFileName(), FileMode.Open);
-                result = (FirstStartApplicationOption)serializer.Deserialize(fs);
-                fs.Flush();
-                fs.Close();
+                using (var fs = new FileStream(XmlFileName(), FileMode.Open))
+                {
+                    result = (FirstStartApplicationOption)serializer.Deserialize(fs);
+                    fs.Flush();
+                    fs.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -98,16 +100,17 @@ namespace BravaTec.EasyMoneyBasic.Configuration.FirstStartApplication
             {
                 var serializer = new XmlSerializer(newOption.GetType());
                 // Create truncates the file and rewrites the whole option. Failures, including a
-                // null newOption, are swallowed, so the caller gets no sign that nothing was
-                // saved.
-                var fs = new FileStream(XmlFileName(), FileMode.Create);
-                serializer.Serialize(fs, newOption);
-                fs.Flush();
-                fs.Close();
+                // null newOption, reach the caller.
+                using (var fs = new FileStream(XmlFileName(), FileMode.Create))
+                {
+                    serializer.Serialize(fs, newOption);
+                    fs.Flush();
+                    fs.Close();
+                }
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
+                throw ex;
             }
         }
     }

@@ -48,7 +48,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataFile
             //根据当前应用程序的文件路径来确定应该保存在哪个配置文件里
             int iPosition = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             // Without a directory separator the returned path is empty. Reading then falls back to the
-            // defaults, and saving does nothing.
+            // defaults, and saving throws.
             if (iPosition >= 0)
             {//如果找到了（以防万一）
                 //获取当前程序配置文件存放的路径
@@ -97,10 +97,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataFile
             try
             {
                 XmlSerializer objSerializer = new XmlSerializer(somResult.GetType());
-                FileStream objStream = new FileStream(GetConfigurationFilePath(), FileMode.Open);
-                somResult = (LastOpenDataFileOption)objSerializer.Deserialize(objStream);
-                objStream.Flush();
-                objStream.Close();
+                using (FileStream objStream = new FileStream(GetConfigurationFilePath(), FileMode.Open))
+                {
+                    somResult = (LastOpenDataFileOption)objSerializer.Deserialize(objStream);
+                    objStream.Flush();
+                    objStream.Close();
+                }
             }
             catch (Exception exce)
             {
@@ -120,14 +122,16 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataFile
                 XmlSerializer objSerializer = new XmlSerializer(newOption.GetType());
                 // Replaces the whole file. The last save from any user or executable sharing this
                 // path wins.
-                FileStream objStream = new FileStream(GetConfigurationFilePath(), FileMode.Create);
-                objSerializer.Serialize(objStream, newOption);
-                objStream.Flush();
-                objStream.Close();
+                using (FileStream objStream = new FileStream(GetConfigurationFilePath(), FileMode.Create))
+                {
+                    objSerializer.Serialize(objStream, newOption);
+                    objStream.Flush();
+                    objStream.Close();
+                }
             }
             catch (Exception exce)
             {
-                string aa = exce.Message;
+                throw exce;
             }
         }
     }

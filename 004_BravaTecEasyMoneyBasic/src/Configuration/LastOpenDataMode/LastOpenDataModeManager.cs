@@ -70,10 +70,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataMode
             try
             {
                 var serializer = new XmlSerializer(result.GetType());
-                var fs = new FileStream(XmlFileName(), FileMode.Open);
-                result = (LastOpenDataModeOption)serializer.Deserialize(fs);
-                fs.Flush();
-                fs.Close();
+                using (var fs = new FileStream(XmlFileName(), FileMode.Open))
+                {
+                    result = (LastOpenDataModeOption)serializer.Deserialize(fs);
+                    fs.Flush();
+                    fs.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -93,15 +95,17 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataMode
             {
                 var serializer = new XmlSerializer(newOption.GetType());
                 // The whole file is replaced on each save. Errors, a null newOption among them,
-                // are dropped without notice.
-                var fs = new FileStream(XmlFileName(), FileMode.Create);
-                serializer.Serialize(fs, newOption);
-                fs.Flush();
-                fs.Close();
+                // reach the caller.
+                using (var fs = new FileStream(XmlFileName(), FileMode.Create))
+                {
+                    serializer.Serialize(fs, newOption);
+                    fs.Flush();
+                    fs.Close();
+                }
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
+                throw ex;
             }
         }
     }

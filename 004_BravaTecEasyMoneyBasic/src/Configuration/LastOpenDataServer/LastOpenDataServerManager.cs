@@ -50,11 +50,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataServer
             {
                 XmlSerializer DSS;
                 DSS = new XmlSerializer(BestOption.GetType());
-                FileStream DSS_FS;
-                DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Open);
-                BestOption = (LastOpenDataServerOption)DSS.Deserialize(DSS_FS);
-                DSS_FS.Flush();
-                DSS_FS.Close();
+                using (FileStream DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Open))
+                {
+                    BestOption = (LastOpenDataServerOption)DSS.Deserialize(DSS_FS);
+                    DSS_FS.Flush();
+                    DSS_FS.Close();
+                }
             }
             catch (Exception DSS_Exception)
             {
@@ -70,15 +71,16 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataServer
             {
                 XmlSerializer DSS;
                 DSS = new XmlSerializer(newOption.GetType());
-                FileStream DSS_FS;
-                DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Create);
-                DSS.Serialize(DSS_FS, newOption);
-                DSS_FS.Flush();
-                DSS_FS.Close();
+                using (FileStream DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Create))
+                {
+                    DSS.Serialize(DSS_FS, newOption);
+                    DSS_FS.Flush();
+                    DSS_FS.Close();
+                }
             }
             catch (Exception DSS_Exception)
             {
-                String ExceptionMsg = DSS_Exception.Message;
+                throw DSS_Exception;
             }
         }
 

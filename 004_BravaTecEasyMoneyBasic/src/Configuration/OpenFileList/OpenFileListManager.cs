@@ -80,7 +80,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.OpenFileList
             }
             catch (Exception ee)
             {
-                ee.Message.ToString();
+                throw ee;
             }
         }
     }

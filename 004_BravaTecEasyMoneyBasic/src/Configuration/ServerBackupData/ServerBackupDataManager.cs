@@ -49,12 +49,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
                     FS.Flush();
                     FS.Close();
 
-                    // Grants the local Users group full control so any account on the machine can
-                    // rewrite the shared file.
+                    // Grants the local Users group read access only, so any account on the machine
+                    // can read the shared file but cannot redirect or turn off the server's backups.
                     FileSecurity fileSecurity = File.GetAccessControl(sPath);
                     fileSecurity.AddAccessRule(
                         new FileSystemAccessRule("Users",
-                        FileSystemRights.FullControl, AccessControlType.Allow));
+                        FileSystemRights.Read, AccessControlType.Allow));
                     File.SetAccessControl(sPath, fileSecurity);
 
                 }
@@ -69,14 +69,16 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
             try
             {
                 XmlSerializer xmlS = new XmlSerializer(newOption.GetType());
-                FileStream FS = new FileStream(GetXMLFileName(), FileMode.Open);
-                XmlReaderSettings readerSettings = new XmlReaderSettings();
-                // A file containing a DTD fails to load, and no external resource is resolved.
-                readerSettings.DtdProcessing = DtdProcessing.Prohibit;
-                readerSettings.XmlResolver = null;
-                newOption = (ServerBackupDataOption)xmlS.Deserialize(XmlReader.Create(FS, readerSettings));
-                FS.Flush();
-                FS.Close();
+                using (FileStream FS = new FileStream(GetXMLFileName(), FileMode.Open))
+                {
+                    XmlReaderSettings readerSettings = new XmlReaderSettings();
+                    // A file containing a DTD fails to load, and no external resource is resolved.
+                    readerSettings.DtdProcessing = DtdProcessing.Prohibit;
+                    readerSettings.XmlResolver = null;
+                    newOption = (ServerBackupDataOption)xmlS.Deserialize(XmlReader.Create(FS, readerSettings));
+                    FS.Flush();
+                    FS.Close();
+                }
             }
             catch (Exception ee)
             {
@@ -90,14 +92,16 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
             try
             {
                 XmlSerializer xmlS = new XmlSerializer(newOption.GetType());
-                FileStream FS = new FileStream(GetXMLFileName(), FileMode.Create);
-                xmlS.Serialize(FS, newOption);
-                FS.Flush();
-                FS.Close();
+                using (FileStream FS = new FileStream(GetXMLFileName(), FileMode.Create))
+                {
+                    xmlS.Serialize(FS, newOption);
+                    FS.Flush();
+                    FS.Close();
+                }
             }
             catch (Exception ee)
             {
-                ee.Message.ToString();
+                throw ee;
             }
         }
     }

@@ -51,11 +51,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerService
             {
                 XmlSerializer BestOption_OS;
                 BestOption_OS = new XmlSerializer(BestOption.GetType());
-                FileStream BestOption_OS_FS;
-                BestOption_OS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Open);
-                BestOption = (ServerServiceOption)BestOption_OS.Deserialize(BestOption_OS_FS);
-                BestOption_OS_FS.Flush();
-                BestOption_OS_FS.Close();
+                using (FileStream BestOption_OS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Open))
+                {
+                    BestOption = (ServerServiceOption)BestOption_OS.Deserialize(BestOption_OS_FS);
+                    BestOption_OS_FS.Flush();
+                    BestOption_OS_FS.Close();
+                }
             }
             catch (Exception Exception_O)
             {
@@ -71,15 +72,16 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerService
             {
                 XmlSerializer DSS;
                 DSS = new XmlSerializer(newOption.GetType());
-                FileStream DSS_FS;
-                DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Create);
-                DSS.Serialize(DSS_FS, newOption);
-                DSS_FS.Flush();
-                DSS_FS.Close();
+                using (FileStream DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Create))
+                {
+                    DSS.Serialize(DSS_FS, newOption);
+                    DSS_FS.Flush();
+                    DSS_FS.Close();
+                }
             }
             catch (Exception DSS_Exception)
             {
-                String ExceptionMsg = DSS_Exception.Message;
+                throw DSS_Exception;
             }
         }
 

@@ -24,7 +24,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.SystemSetting
             //根据当前应用程序的文件路径来确定应该保存在哪个配置文件里
             int iPosition = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             // With no directory separator, the path stays empty. The FileStream calls in GetConfiguration
-            // and UpdateConfigurationDS then throw, and their catch blocks absorb the error.
+            // and UpdateConfigurationDS then throw; GetConfiguration's catch block absorbs the error.
             if (iPosition >= 0)
             {//如果找到了（以防万一）
                 //获取当前程序配置文件存放的路径
@@ -78,10 +78,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.SystemSetting
                 XmlSerializer objSerializer = new XmlSerializer(somResult.GetType());
                 // Resolving the path first creates the file with the default colours when it is
                 // missing, so a first run reads those back.
-                FileStream objStream = new FileStream(GetConfigurationFilePath(), FileMode.Open);
-                somResult = (SystemSettingOption)objSerializer.Deserialize(objStream);
-                objStream.Flush();
-                objStream.Close();
+                using (FileStream objStream = new FileStream(GetConfigurationFilePath(), FileMode.Open))
+                {
+                    somResult = (SystemSettingOption)objSerializer.Deserialize(objStream);
+                    objStream.Flush();
+                    objStream.Close();
+                }
             }
             catch (Exception exce)
             {
@@ -100,16 +102,17 @@ namespace BravaTec.EasyMoneyBasic.Configuration.SystemSetting
             {
                 XmlSerializer objSerializer = new XmlSerializer(newOption.GetType());
                 // FileMode.Create truncates an existing file, so a shorter document leaves no old
-                // XML behind. Any error is absorbed, and the caller gets no signal that saving
-                // failed.
-                FileStream objStream = new FileStream(GetConfigurationFilePath(), FileMode.Create);
-                objSerializer.Serialize(objStream, newOption);
-                objStream.Flush();
-                objStream.Close();
+                // XML behind. Any error reaches the caller.
+                using (FileStream objStream = new FileStream(GetConfigurationFilePath(), FileMode.Create))
+                {
+                    objSerializer.Serialize(objStream, newOption);
+                    objStream.Flush();
+                    objStream.Close();
+                }
             }
             catch (Exception exce)
             {
-                string aa = exce.Message;
+                throw exce;
             }
         }
     }

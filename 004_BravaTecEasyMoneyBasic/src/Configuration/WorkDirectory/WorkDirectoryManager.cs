@@ -165,13 +165,15 @@ namespace BravaTec.EasyMoneyBasic.Configuration.WorkDirectory
                 XmlSerializer serializer = new XmlSerializer(option.GetType());
 
                 // GetFullFileName writes a default file first when none exists, so Open finds one.
-                FileStream AppConfigFile = new FileStream(GetFullFileName(), FileMode.Open);
+                using (FileStream AppConfigFile = new FileStream(GetFullFileName(), FileMode.Open))
+                {
                 
-                // Call the Deserialize method and cast to the object type.
-                option = (WorkDirectoryOption)serializer.Deserialize(AppConfigFile);
+                    // Call the Deserialize method and cast to the object type.
+                    option = (WorkDirectoryOption)serializer.Deserialize(AppConfigFile);
 
-                AppConfigFile.Flush();
-                AppConfigFile.Close();
+                    AppConfigFile.Flush();
+                    AppConfigFile.Close();
+                }
             }
             catch (Exception currentException)
             {
@@ -193,18 +195,20 @@ namespace BravaTec.EasyMoneyBasic.Configuration.WorkDirectory
                 XmlSerializer serializer = new XmlSerializer(newOption.GetType());
 
                 // FileMode.Create truncates, so the whole file is replaced by newOption.
-                FileStream AppConfigFile = new FileStream(GetFullFileName(), FileMode.Create);
+                using (FileStream AppConfigFile = new FileStream(GetFullFileName(), FileMode.Create))
+                {
 
-                // To write to the file, call the Serialize method.
-                serializer.Serialize(AppConfigFile, newOption);
+                    // To write to the file, call the Serialize method.
+                    serializer.Serialize(AppConfigFile, newOption);
 
-                // Close the file.
-                AppConfigFile.Flush();
-                AppConfigFile.Close();
+                    // Close the file.
+                    AppConfigFile.Flush();
+                    AppConfigFile.Close();
+                }
             }
             catch (Exception currentException)
             {
-                String currentString = currentException.Message;
+                throw currentException;
             }
         }
     }
