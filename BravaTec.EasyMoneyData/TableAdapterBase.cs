@@ -1,5 +1,5 @@
 // Conventions of the data layer (BravaTec.EasyMoneyData); follow them when you add a table.
-// - One file per table: 005_BravaTecEasyMoneyData/src/<DataSet>.<Table>.cs, holding
+// - One file per table: BravaTec.EasyMoneyData/<DataSet>.<Table>.cs, holding
 //   (a) `public partial class EasyMoneyDatabaseDataSet` with the table's property
 //       `public XxxDataTable Xxx { get { return (XxxDataTable)Tables["Xxx"]; } }`, its
 //       [Serializable] `XxxDataTable : EasyMoneyDataTable<XxxRow>` (a public parameterless
