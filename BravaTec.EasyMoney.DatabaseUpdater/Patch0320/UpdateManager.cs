@@ -25,12 +25,12 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0320
             // the transaction.
             Patch0301DataSet DataSet1 = new Patch0301DataSet();
             OleDbConnection DBConnection = new OleDbConnection(string.Format(Resources.DatabaseConnectionString, SourceDataFile));
-            PublicInformationTableAdapter Data1 = new PublicInformationTableAdapter();
-            Data1.Connection = DBConnection;
+            PublicInformationTableAdapter PublicInformationAdapter = new PublicInformationTableAdapter();
+            PublicInformationAdapter.Connection = DBConnection;
             try
             {
                 // Fill opens and closes the connection itself when it is closed.
-                Data1.Fill(DataSet1.PublicInformation);
+                PublicInformationAdapter.Fill(DataSet1.PublicInformation);
             }
             catch (Exception eror)
             {
@@ -38,38 +38,38 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0320
             }
             finally
             {
-                Data1.Dispose();
+                PublicInformationAdapter.Dispose();
             }
-            Patch0301DataSet.PublicInformationRow dR2;
+            Patch0301DataSet.PublicInformationRow InformationRow;
             try
             {
                 // Upsert on the base-currency key: the existing value is overwritten or a new row
                 // is added, so repeated runs leave one entry.
-                dR2 = DataSet1.PublicInformation.FindByPublicInformationID(Resources.InformationTypeCurrencyBase);
-                if (dR2 != null)
+                InformationRow = DataSet1.PublicInformation.FindByPublicInformationID(Resources.InformationTypeCurrencyBase);
+                if (InformationRow != null)
                 {
                     DataSet1.PublicInformation.FindByPublicInformationID(Resources.InformationTypeCurrencyBase).PublicInformationValue
                         = Resources.BaseCurrencyID;
                 }
                 else
                 {
-                    dR2 = DataSet1.PublicInformation.NewPublicInformationRow();
-                    dR2.PublicInformationID = Resources.InformationTypeCurrencyBase;
-                    dR2.PublicInformationValue = Resources.BaseCurrencyID;
-                    DataSet1.PublicInformation.AddPublicInformationRow(dR2);
+                    InformationRow = DataSet1.PublicInformation.NewPublicInformationRow();
+                    InformationRow.PublicInformationID = Resources.InformationTypeCurrencyBase;
+                    InformationRow.PublicInformationValue = Resources.BaseCurrencyID;
+                    DataSet1.PublicInformation.AddPublicInformationRow(InformationRow);
                 }
                 // The version row is set to 3.20 the same way, so the upgrade is recorded.
-                dR2 = DataSet1.PublicInformation.FindByPublicInformationID(DataBaseVersionKey);
-                if (dR2 != null)
+                InformationRow = DataSet1.PublicInformation.FindByPublicInformationID(DataBaseVersionKey);
+                if (InformationRow != null)
                 {
-                    dR2.PublicInformationValue = DataBaseVersionValue;
+                    InformationRow.PublicInformationValue = DataBaseVersionValue;
                 }
                 else
                 {
-                    dR2 = DataSet1.PublicInformation.NewPublicInformationRow();
-                    dR2.PublicInformationID = DataBaseVersionKey;
-                    dR2.PublicInformationValue = DataBaseVersionValue;
-                    DataSet1.PublicInformation.AddPublicInformationRow(dR2);
+                    InformationRow = DataSet1.PublicInformation.NewPublicInformationRow();
+                    InformationRow.PublicInformationID = DataBaseVersionKey;
+                    InformationRow.PublicInformationValue = DataBaseVersionValue;
+                    DataSet1.PublicInformation.AddPublicInformationRow(InformationRow);
                 }
             }
             catch (Exception eror)
@@ -78,35 +78,35 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0320
             }
             finally
             {
-                Data1.Dispose();
+                PublicInformationAdapter.Dispose();
             }
-            TableAdapterManager Data2 = new TableAdapterManager();
-            Data2.PublicInformationTableAdapter = new PublicInformationTableAdapter();
+            TableAdapterManager AdapterManager = new TableAdapterManager();
+            AdapterManager.PublicInformationTableAdapter = new PublicInformationTableAdapter();
 
             // The same connection object is shared, so the adapter's commands run against the
             // connection that owns the transaction.
-            Data2.Connection = DBConnection;
-            Data2.PublicInformationTableAdapter.Connection = DBConnection;
+            AdapterManager.Connection = DBConnection;
+            AdapterManager.PublicInformationTableAdapter.Connection = DBConnection;
             // BeginTransaction requires an open connection.
             if (DBConnection.State != System.Data.ConnectionState.Open)
             {
                 DBConnection.Open();
             }
 
-            OleDbTransaction TArts = DBConnection.BeginTransaction();
+            OleDbTransaction DBTransaction = DBConnection.BeginTransaction();
 
             // OleDb rejects commands on a connection with a pending transaction unless they carry
             // it.
-            Data2.PublicInformationTableAdapter.Transaction = TArts;
+            AdapterManager.PublicInformationTableAdapter.Transaction = DBTransaction;
             try
             {
-                Data2.PublicInformationTableAdapter.Update(DataSet1.PublicInformation);
-                TArts.Commit();
+                AdapterManager.PublicInformationTableAdapter.Update(DataSet1.PublicInformation);
+                DBTransaction.Commit();
             }
             catch (Exception eror)
             {
                 // Undoes any rows already written, then rethrows to the caller.
-                TArts.Rollback();
+                DBTransaction.Rollback();
                 throw eror;
             }
             finally
