@@ -467,13 +467,13 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0312
                 PermissionList_ForF.PermissionGroup = "J04科目试算平衡";
                 PermissionList_ForF.Description = "级次";
                 Buffer.Permission.AddPermissionRow(PermissionList_ForF);
-                Patch0312DataSet.PermissionRow PermissionList_For2J = Buffer.Permission.NewPermissionRow();
+                Patch0312DataSet.PermissionRow PermissionList_ForL = Buffer.Permission.NewPermissionRow();
                 // The stored key is "FunctionClassPermissionForL" whatever the variable is called,
                 // and the matching admin grant uses that same string.
-                PermissionList_For2J.Permission = "FunctionClassPermissionForL";
-                PermissionList_For2J.PermissionGroup = "J05总账";
-                PermissionList_For2J.Description = "账标识";
-                Buffer.Permission.AddPermissionRow(PermissionList_For2J);
+                PermissionList_ForL.Permission = "FunctionClassPermissionForL";
+                PermissionList_ForL.PermissionGroup = "J05总账";
+                PermissionList_ForL.Description = "账标识";
+                Buffer.Permission.AddPermissionRow(PermissionList_ForL);
                 Patch0312DataSet.PermissionRow PermissionList_ForJ = Buffer.Permission.NewPermissionRow();
                 PermissionList_ForJ.Permission = "FunctionClassPermissionForJ";
                 PermissionList_ForJ.PermissionGroup = "J05总账";
@@ -713,10 +713,10 @@ namespace BravaTec.EasyMoney.DatabaseUpdater.Patch0312
                 UserGroupPermission_admin_PermissionList_ForF.UserGroup = "admin";
                 UserGroupPermission_admin_PermissionList_ForF.Permission = "FunctionClassPermissionForF";
                 Buffer.UserGroupPermission.AddUserGroupPermissionRow(UserGroupPermission_admin_PermissionList_ForF);
-                Patch0312DataSet.UserGroupPermissionRow UserGroupPermission_admin_PermissionList_For2J = Buffer.UserGroupPermission.NewUserGroupPermissionRow();
-                UserGroupPermission_admin_PermissionList_For2J.UserGroup = "admin";
-                UserGroupPermission_admin_PermissionList_For2J.Permission = "FunctionClassPermissionForL";
-                Buffer.UserGroupPermission.AddUserGroupPermissionRow(UserGroupPermission_admin_PermissionList_For2J);
+                Patch0312DataSet.UserGroupPermissionRow UserGroupPermission_admin_PermissionList_ForL = Buffer.UserGroupPermission.NewUserGroupPermissionRow();
+                UserGroupPermission_admin_PermissionList_ForL.UserGroup = "admin";
+                UserGroupPermission_admin_PermissionList_ForL.Permission = "FunctionClassPermissionForL";
+                Buffer.UserGroupPermission.AddUserGroupPermissionRow(UserGroupPermission_admin_PermissionList_ForL);
                 Patch0312DataSet.UserGroupPermissionRow UserGroupPermission_admin_PermissionList_ForJ = Buffer.UserGroupPermission.NewUserGroupPermissionRow();
                 UserGroupPermission_admin_PermissionList_ForJ.UserGroup = "admin";
                 UserGroupPermission_admin_PermissionList_ForJ.Permission = "FunctionClassPermissionForJ";
