@@ -11,8 +11,9 @@ namespace BravaTec.EasyMoney.Tests
     using EasyMoneyRule = BravaTec.EasyMoneyRule.RuleModule.EasyMoneyRule;
 
     /// <summary>
-    /// R20-R33 and the account checks of EasyMoneyRule.8.cs: transfers, transactions, payments,
-    /// report definitions, user groups and login, on a fresh data file.
+    /// R20-R33 and the account checks of
+    /// EasyMoneyRule.ReportsAccountsUsersPublicInformationTransfers.cs: transfers, transactions,
+    /// payments, report definitions, user groups and login, on a fresh data file.
     /// </summary>
     public class RulePart3Tests : DataFileTest
     {

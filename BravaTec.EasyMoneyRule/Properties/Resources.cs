@@ -1,5 +1,6 @@
-// The rule part's string resources: the two messages its code reads (EasyMoneyRule.9.cs). Its
-// resource file is not in the first commit; the texts are written here from the names.
+// The rule part's string resources: the two messages its code reads
+// (EasyMoneyRule.TransactPayments.cs). Its resource file is not in the first commit; the texts
+// are written here from the names.
 namespace BravaTec.EasyMoneyRule.Properties
 {
     internal static class Resources
