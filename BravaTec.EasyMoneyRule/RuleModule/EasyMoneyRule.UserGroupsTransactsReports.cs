@@ -817,7 +817,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
 			try 
 			{	
-				retVal = (int?) adapter.GetMaxReportSequence(ReportSeriesName);
+				retVal = adapter.GetMaxReportSequence(ReportSeriesName);
 			}
 			catch(Exception exc)
 			{				
@@ -833,7 +833,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 			// When the query yields no value the series starts at 1; otherwise the result is one
 			// past the largest stored sequence, e.g. a largest of 3 gives 4.
 			if (retVal.HasValue)
-				resultValue = (int) retVal.Value + 1;
+				resultValue = retVal.Value + 1;
 			else
 				resultValue = 1;
 
@@ -858,7 +858,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 
 			try 
 			{	
-				retVal = (bool?) adapter.GetSystemReportByReportKey(ReportKey);
+				retVal = adapter.GetSystemReportByReportKey(ReportKey);
 			}
 			catch(Exception exc)
 			{				
@@ -874,7 +874,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
 			// When the query yields no value the report is treated as not a system report, so
 			// callers never see a null.
 			if (retVal.HasValue)
-				resultValue = (bool) retVal.Value;
+				resultValue = retVal.Value;
 			else
 				resultValue = false;
 
