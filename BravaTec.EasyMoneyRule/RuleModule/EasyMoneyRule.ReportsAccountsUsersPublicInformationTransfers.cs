@@ -643,9 +643,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                     // transferAdapter already holds it. If an ID is listed twice, the second pass
                     // finds its row already deleted, the amount reads as missing and becomes 0, so
                     // that transfer is reversed only once.
-                    OriginFromAccountName = transferAdapter.GetFromAccountNameByTransferID(Convert.ToString(TargetTransferIDs[index]));
-                    OriginToAccountName = transferAdapter.GetToAccountNameByTransferID(Convert.ToString(TargetTransferIDs[index]));
-                    OriginAmount = transferAdapter.GetAmountByTransferID(Convert.ToString(TargetTransferIDs[index]));
+                    OriginFromAccountName = transferAdapter.GetFromAccountNameByTransferID(TargetTransferIDs[index]);
+                    OriginToAccountName = transferAdapter.GetToAccountNameByTransferID(TargetTransferIDs[index]);
+                    OriginAmount = transferAdapter.GetAmountByTransferID(TargetTransferIDs[index]);
                     if (OriginAmount.HasValue == false)
                         OriginAmount = 0;
                     // Each transfer is undone with the opposite adapter query before its row is
@@ -653,7 +653,7 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                     // any ID rolls back every reversal and deletion made so far in the loop.
                     accountsAdapter.TransferMoneyToAccount(OriginAmount, OriginFromAccountName);
                     accountsAdapter.TransferMoneyFromAccount(OriginAmount, OriginToAccountName);
-                    transferAdapter.Delete(Convert.ToString(TargetTransferIDs[index]));
+                    transferAdapter.Delete(TargetTransferIDs[index]);
                 }
                 DBTransaction.Commit();
             }
