@@ -152,7 +152,6 @@ namespace BravaTec.EasyMoneyRule.RuleModule
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void RegisterReport(String ReportKey, int Sequence, String ReportName, String ReportSeriesName, String Description, byte[] ReportData, bool DefaultReport, bool SystemReport, bool ReportTemplete)
         {
-            var reports = new EasyMoneyDatabaseDataSet.ReportsDataTable();
             ReportsTableAdapter adapter = new ReportsTableAdapter();
             adapter.Connection = ApplicationCommonData.DBConnection;
             if (ApplicationCommonData.DBConnection.State != ConnectionState.Open) ApplicationCommonData.DBConnection.Open();

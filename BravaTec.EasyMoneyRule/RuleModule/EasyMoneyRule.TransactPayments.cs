@@ -782,7 +782,6 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                 for (int i = deleteTransactPayment.Rows.Count - 1; i >= 0; i--)
                 {
                     EasyMoneyDatabaseDataSet.TransactPaymentRow row = deleteTransactPayment[i];
-                    string transactID = row.TransactPaymentID;
                     string oldAccountName = string.Empty;
                     decimal oldPayAmount = 0;
                     decimal oldReceiveAmount = 0;
