@@ -102,9 +102,8 @@ namespace BravaTec.EasyMoneyRule
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string expectionString = e.Message;
             }
             finally
             {

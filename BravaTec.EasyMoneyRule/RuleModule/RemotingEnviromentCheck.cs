@@ -89,10 +89,9 @@ namespace BravaTec.EasyMoneyRule.RuleModule
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // Schema errors are swallowed and the result stays false.
-                string expectionString = e.Message;
             }
             return (ReturnValue);
         }
