@@ -41,7 +41,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
                     newOption.BackupDirectory = string.Empty;
                     newOption.BackupAtStart = true;
                     newOption.AutoBackup = true;
-                    newOption.BackupTimeRange = 60;
+                    newOption.BackupTimeRange = BACKUPTIMERANGE;
 
                     XmlSerializer xmlS = new XmlSerializer(newOption.GetType());
                     FileStream FS = new FileStream(sPath, FileMode.Create);
