@@ -90,8 +90,7 @@ namespace BravaTec.EasyMoneyBasic.Remoting
         {
             // Builds a fresh ADO.NET parameter on every call. An OleDbParameter can belong to only
             // one parameter collection, so each command gets its own instance.
-            System.Data.OleDb.OleDbParameter sPara = new System.Data.OleDb.OleDbParameter(ParameterName, OleDbType, Size, Direction, Precision, Scale, SourceColumn, SourceVersion, SourceColumnNullMapping, Value);
-            return sPara;
+            return new System.Data.OleDb.OleDbParameter(ParameterName, OleDbType, Size, Direction, Precision, Scale, SourceColumn, SourceVersion, SourceColumnNullMapping, Value);
         }
     }
 }
