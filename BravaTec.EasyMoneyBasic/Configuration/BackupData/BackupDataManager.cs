@@ -63,9 +63,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.BackupData
             {
                 backupDataDS.ReadXml(XmlFileName());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
             }
 
             return backupDataDS;

@@ -67,9 +67,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.DataGridColumnSize
                     newDS.ReadXml(reader);
                 }
             }
-            catch (Exception ee)
+            catch (Exception)
             {
-                ee.Message.ToString();
             }
             return newDS;
         }

@@ -82,9 +82,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.FirstStartApplication
                     fs.Close();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
             }
 
             return result;

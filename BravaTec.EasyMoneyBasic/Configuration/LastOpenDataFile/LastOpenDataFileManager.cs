@@ -104,9 +104,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataFile
                     objStream.Close();
                 }
             }
-            catch (Exception exce)
+            catch (Exception)
             {
-                string aa = exce.Message;
             }
             return somResult;
         }

@@ -77,9 +77,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataMode
                     fs.Close();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
             }
 
             return result;

@@ -57,9 +57,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataServer
                     DSS_FS.Close();
                 }
             }
-            catch (Exception DSS_Exception)
+            catch (Exception)
             {
-                String ExceptionMsg = DSS_Exception.Message;
             }
             return BestOption;
         }

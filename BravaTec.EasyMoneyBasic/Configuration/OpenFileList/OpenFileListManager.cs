@@ -64,9 +64,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.OpenFileList
                     newDS.ReadXml(reader);
                 }
             }
-            catch (Exception ee)
+            catch (Exception)
             {
-                ee.Message.ToString();
             }
             return newDS;
         }

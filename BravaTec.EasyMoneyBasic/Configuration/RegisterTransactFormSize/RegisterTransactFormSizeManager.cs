@@ -92,9 +92,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.RegisterTransactFormSize
                     AppConfigFile.Close();
                 }
             }
-            catch (Exception currentException)
+            catch (Exception)
             {
-                String currentString = currentException.Message;
             }
 
             return registerTransactFormSizeOption;

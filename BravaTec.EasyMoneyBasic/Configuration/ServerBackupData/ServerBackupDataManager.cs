@@ -80,9 +80,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
                     FS.Close();
                 }
             }
-            catch (Exception ee)
+            catch (Exception)
             {
-                ee.Message.ToString();
             }
             return newOption;
         }

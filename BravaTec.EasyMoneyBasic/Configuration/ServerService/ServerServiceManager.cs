@@ -58,9 +58,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerService
                     BestOption_OS_FS.Close();
                 }
             }
-            catch (Exception Exception_O)
+            catch (Exception)
             {
-                String ExceptionMsg = Exception_O.Message;
             }
             return BestOption;
         }

@@ -85,9 +85,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.SystemSetting
                     objStream.Close();
                 }
             }
-            catch (Exception exce)
+            catch (Exception)
             {
-                string aa = exce.Message;
             }
             return somResult;
         }

@@ -175,9 +175,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.WorkDirectory
                     AppConfigFile.Close();
                 }
             }
-            catch (Exception currentException)
+            catch (Exception)
             {
-                String currentString = currentException.Message;
             }
 
             return option;
