@@ -25,18 +25,18 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataServer
                 SettingFileFullPath = Path.Combine(BasePath, Application.ExecutablePath.Substring(LastSlashOrBackSlashIndex + 1) + ".user.config");
                 if (!File.Exists(SettingFileFullPath))
                 {
-                    LastOpenDataServerOption LastOpenDataServer_O;
-                    LastOpenDataServer_O = new LastOpenDataServerOption();
-                    XmlSerializer LastOpenDataServer_OS;
-                    LastOpenDataServer_OS = new XmlSerializer(LastOpenDataServer_O.GetType());
-                    FileStream DSS_FS;
-                    DSS_FS = new FileStream(SettingFileFullPath, FileMode.Create);
-                    LastOpenDataServer_OS.Serialize(DSS_FS, LastOpenDataServer_O);
-                    DSS_FS.Flush();
-                    DSS_FS.Close();
-                    FileSecurity DSS_FS_FileSecurity = File.GetAccessControl(SettingFileFullPath);
-                    DSS_FS_FileSecurity.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
-                    File.SetAccessControl(SettingFileFullPath, DSS_FS_FileSecurity);
+                    LastOpenDataServerOption DefaultOption;
+                    DefaultOption = new LastOpenDataServerOption();
+                    XmlSerializer Serializer;
+                    Serializer = new XmlSerializer(DefaultOption.GetType());
+                    FileStream SettingFileStream;
+                    SettingFileStream = new FileStream(SettingFileFullPath, FileMode.Create);
+                    Serializer.Serialize(SettingFileStream, DefaultOption);
+                    SettingFileStream.Flush();
+                    SettingFileStream.Close();
+                    FileSecurity SettingFileSecurity = File.GetAccessControl(SettingFileFullPath);
+                    SettingFileSecurity.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
+                    File.SetAccessControl(SettingFileFullPath, SettingFileSecurity);
                 }
             }
             return SettingFileFullPath;
@@ -45,22 +45,22 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataServer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static LastOpenDataServerOption GetConfiguration()
         {
-            LastOpenDataServerOption BestOption = new LastOpenDataServerOption();
+            LastOpenDataServerOption ResultOption = new LastOpenDataServerOption();
             try
             {
-                XmlSerializer DSS;
-                DSS = new XmlSerializer(BestOption.GetType());
-                using (FileStream DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Open))
+                XmlSerializer Serializer;
+                Serializer = new XmlSerializer(ResultOption.GetType());
+                using (FileStream SettingFileStream = new FileStream(GetSettingFileFullPath(), FileMode.Open))
                 {
-                    BestOption = (LastOpenDataServerOption)DSS.Deserialize(DSS_FS);
-                    DSS_FS.Flush();
-                    DSS_FS.Close();
+                    ResultOption = (LastOpenDataServerOption)Serializer.Deserialize(SettingFileStream);
+                    SettingFileStream.Flush();
+                    SettingFileStream.Close();
                 }
             }
             catch (Exception)
             {
             }
-            return BestOption;
+            return ResultOption;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,18 +68,18 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataServer
         {
             try
             {
-                XmlSerializer DSS;
-                DSS = new XmlSerializer(newOption.GetType());
-                using (FileStream DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Create))
+                XmlSerializer Serializer;
+                Serializer = new XmlSerializer(newOption.GetType());
+                using (FileStream SettingFileStream = new FileStream(GetSettingFileFullPath(), FileMode.Create))
                 {
-                    DSS.Serialize(DSS_FS, newOption);
-                    DSS_FS.Flush();
-                    DSS_FS.Close();
+                    Serializer.Serialize(SettingFileStream, newOption);
+                    SettingFileStream.Flush();
+                    SettingFileStream.Close();
                 }
             }
-            catch (Exception DSS_Exception)
+            catch (Exception SaveException)
             {
-                throw DSS_Exception;
+                throw SaveException;
             }
         }
 

@@ -25,19 +25,19 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerService
                 SettingFileFullPath = Path.Combine(BasePath, Application.ExecutablePath.Substring(LastSlashOrBackSlashIndex + 1) + ".user.config");
                 if (!File.Exists(SettingFileFullPath))
                 {
-                    ServerServiceOption DataServerService_O;
-                    DataServerService_O = new ServerServiceOption();
-                    DataServerService_O.ServicePort = 30622;
-                    XmlSerializer DataServerService_OS;
-                    DataServerService_OS = new XmlSerializer(DataServerService_O.GetType());
-                    FileStream DSS_FS;
-                    DSS_FS = new FileStream(SettingFileFullPath, FileMode.Create);
-                    DataServerService_OS.Serialize(DSS_FS, DataServerService_O);
-                    DSS_FS.Flush();
-                    DSS_FS.Close();
-                    FileSecurity DSS_FS_FileSecurity = File.GetAccessControl(SettingFileFullPath);
-                    DSS_FS_FileSecurity.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
-                    File.SetAccessControl(SettingFileFullPath, DSS_FS_FileSecurity);
+                    ServerServiceOption DefaultOption;
+                    DefaultOption = new ServerServiceOption();
+                    DefaultOption.ServicePort = 30622;
+                    XmlSerializer Serializer;
+                    Serializer = new XmlSerializer(DefaultOption.GetType());
+                    FileStream SettingFileStream;
+                    SettingFileStream = new FileStream(SettingFileFullPath, FileMode.Create);
+                    Serializer.Serialize(SettingFileStream, DefaultOption);
+                    SettingFileStream.Flush();
+                    SettingFileStream.Close();
+                    FileSecurity SettingFileSecurity = File.GetAccessControl(SettingFileFullPath);
+                    SettingFileSecurity.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
+                    File.SetAccessControl(SettingFileFullPath, SettingFileSecurity);
                 }
             }
             return SettingFileFullPath;
@@ -46,22 +46,22 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerService
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ServerServiceOption GetConfiguration()
         {
-            ServerServiceOption BestOption = new ServerServiceOption();
+            ServerServiceOption ResultOption = new ServerServiceOption();
             try
             {
-                XmlSerializer BestOption_OS;
-                BestOption_OS = new XmlSerializer(BestOption.GetType());
-                using (FileStream BestOption_OS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Open))
+                XmlSerializer Serializer;
+                Serializer = new XmlSerializer(ResultOption.GetType());
+                using (FileStream SettingFileStream = new FileStream(GetSettingFileFullPath(), FileMode.Open))
                 {
-                    BestOption = (ServerServiceOption)BestOption_OS.Deserialize(BestOption_OS_FS);
-                    BestOption_OS_FS.Flush();
-                    BestOption_OS_FS.Close();
+                    ResultOption = (ServerServiceOption)Serializer.Deserialize(SettingFileStream);
+                    SettingFileStream.Flush();
+                    SettingFileStream.Close();
                 }
             }
             catch (Exception)
             {
             }
-            return BestOption;
+            return ResultOption;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -69,18 +69,18 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerService
         {
             try
             {
-                XmlSerializer DSS;
-                DSS = new XmlSerializer(newOption.GetType());
-                using (FileStream DSS_FS = new FileStream(GetSettingFileFullPath(), FileMode.Create))
+                XmlSerializer Serializer;
+                Serializer = new XmlSerializer(newOption.GetType());
+                using (FileStream SettingFileStream = new FileStream(GetSettingFileFullPath(), FileMode.Create))
                 {
-                    DSS.Serialize(DSS_FS, newOption);
-                    DSS_FS.Flush();
-                    DSS_FS.Close();
+                    Serializer.Serialize(SettingFileStream, newOption);
+                    SettingFileStream.Flush();
+                    SettingFileStream.Close();
                 }
             }
-            catch (Exception DSS_Exception)
+            catch (Exception SaveException)
             {
-                throw DSS_Exception;
+                throw SaveException;
             }
         }
 
