@@ -21,15 +21,15 @@ namespace BravaTec.EasyMoneyBasic.Configuration.DataGridColumnSize
             int nLastSplitterIndex = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (nLastSplitterIndex >= 0)
             {
-                string sPath2 = Application.CommonAppDataPath.
+                string sDirectory = Application.CommonAppDataPath.
                     Remove(Application.CommonAppDataPath.Length - Application.ProductVersion.Length);
 
-                if (!Directory.Exists(sPath2))
+                if (!Directory.Exists(sDirectory))
                 {
-                    Directory.CreateDirectory(sPath2);
+                    Directory.CreateDirectory(sDirectory);
                 }
 
-                sPath = Path.Combine(sPath2, Application.ExecutablePath.Substring(nLastSplitterIndex + 1) + ".ColumnSize.xml");
+                sPath = Path.Combine(sDirectory, Application.ExecutablePath.Substring(nLastSplitterIndex + 1) + ".ColumnSize.xml");
                 if (!File.Exists(sPath))
                 {
                     using (StreamWriter writeFile = new StreamWriter(sPath))

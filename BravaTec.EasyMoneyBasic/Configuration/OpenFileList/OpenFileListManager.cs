@@ -22,15 +22,15 @@ namespace BravaTec.EasyMoneyBasic.Configuration.OpenFileList
             if (nLastSplitterIndex >= 0)
             {
                 // Uses the same version-independent folder as the other settings files.
-                string sPath2 = Application.CommonAppDataPath.
+                string sDirectory = Application.CommonAppDataPath.
                     Remove(Application.CommonAppDataPath.Length - Application.ProductVersion.Length);
 
-                if (!Directory.Exists(sPath2))
+                if (!Directory.Exists(sDirectory))
                 {
-                    Directory.CreateDirectory(sPath2);
+                    Directory.CreateDirectory(sDirectory);
                 }
 
-                sPath = Path.Combine(sPath2, Application.ExecutablePath.Substring(nLastSplitterIndex + 1) + ".RecentFile.xml");
+                sPath = Path.Combine(sDirectory, Application.ExecutablePath.Substring(nLastSplitterIndex + 1) + ".RecentFile.xml");
                 if (!File.Exists(sPath))
                 {
                     ConfigurationDS newConfiguration = new ConfigurationDS();

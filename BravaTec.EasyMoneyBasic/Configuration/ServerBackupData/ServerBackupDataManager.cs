@@ -24,16 +24,16 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
             {
                 // Strips the trailing version folder so every product version shares one file; a
                 // seven-character version removes seven characters.
-                string sPath2 = Application.CommonAppDataPath.
+                string sDirectory = Application.CommonAppDataPath.
                     Remove(Application.CommonAppDataPath.Length - Application.ProductVersion.Length);
 
-                if (!Directory.Exists(sPath2))
+                if (!Directory.Exists(sDirectory))
                 {
-                    Directory.CreateDirectory(sPath2);
+                    Directory.CreateDirectory(sDirectory);
                 }
 
                 // Named after the executable: App.exe gives App.exe.Config.xml.
-                sPath = Path.Combine(sPath2, Application.ExecutablePath.Substring(nLastSplitterIndex + 1) + ".Config.xml");
+                sPath = Path.Combine(sDirectory, Application.ExecutablePath.Substring(nLastSplitterIndex + 1) + ".Config.xml");
                 if (!File.Exists(sPath))
                 {
                     // These defaults are written only when the file is first created.
