@@ -75,11 +75,11 @@ namespace BravaTec.EasyMoneyBasic.Configuration.LastOpenDataFile
                     objStream.Flush();
                     objStream.Close();
                     //将新创建的配置文件访问权限设置为所有人都有权限
-                    FileSecurity sFile = System.IO.File.GetAccessControl(configFilePath);
+                    FileSecurity fileSecurity = System.IO.File.GetAccessControl(configFilePath);
                     // Grants full control to the Everyone group, so any user who opens a data file
                     // on this machine can overwrite the record.
-                    sFile.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
-                    System.IO.File.SetAccessControl(configFilePath, sFile);
+                    fileSecurity.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
+                    System.IO.File.SetAccessControl(configFilePath, fileSecurity);
                 }
             }
             return configFilePath;//返回配置文件路径

@@ -53,11 +53,11 @@ namespace BravaTec.EasyMoneyBasic.Configuration.SystemSetting
                     objStream.Flush();
                     objStream.Close();
                     //将新创建的配置文件访问权限设置为所有人都有权限
-                    FileSecurity sFile = System.IO.File.GetAccessControl(configFilePath);
+                    FileSecurity fileSecurity = System.IO.File.GetAccessControl(configFilePath);
                     // The file sits in the machine-wide data folder. Other Windows users of the
                     // machine can rewrite it only through this rule.
-                    sFile.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
-                    System.IO.File.SetAccessControl(configFilePath, sFile);
+                    fileSecurity.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
+                    System.IO.File.SetAccessControl(configFilePath, fileSecurity);
                 }
             }
             return configFilePath;//返回配置文件路径
