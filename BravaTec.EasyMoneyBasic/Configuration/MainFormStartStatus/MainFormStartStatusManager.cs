@@ -114,26 +114,26 @@ namespace BravaTec.EasyMoneyBasic.Configuration.MainFormStartStatus
         /// <summary>
         /// Updates the register configuration.
         /// </summary>
-        /// <param name="newBackupRestoreOption">The new backup restore option.</param>
+        /// <param name="newOption">The new main window start status.</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdateRegisterOption(MainFormStartStatusOption newBackupRestoreOption)
+        public void UpdateRegisterOption(MainFormStartStatusOption newOption)
         {
             // The first time, the given object itself is registered as the section. After that
             // only the four values are copied into the registered section, because that instance
             // is what Save writes.
             if (_configFile.Sections["EasyMoneyMainFormStartStatus"] == null)
             {
-                _configFile.Sections.Add("EasyMoneyMainFormStartStatus", newBackupRestoreOption);
+                _configFile.Sections.Add("EasyMoneyMainFormStartStatus", newOption);
             }
             else
             {
-                ((MainFormStartStatusOption)_configFile.Sections["EasyMoneyMainFormStartStatus"]).CurrentActivePage = newBackupRestoreOption.CurrentActivePage;
+                ((MainFormStartStatusOption)_configFile.Sections["EasyMoneyMainFormStartStatus"]).CurrentActivePage = newOption.CurrentActivePage;
 
-                ((MainFormStartStatusOption)_configFile.Sections["EasyMoneyMainFormStartStatus"]).FormLastState = newBackupRestoreOption.FormLastState;
+                ((MainFormStartStatusOption)_configFile.Sections["EasyMoneyMainFormStartStatus"]).FormLastState = newOption.FormLastState;
 
-                ((MainFormStartStatusOption)_configFile.Sections["EasyMoneyMainFormStartStatus"]).FormLastPosition = newBackupRestoreOption.FormLastPosition;
+                ((MainFormStartStatusOption)_configFile.Sections["EasyMoneyMainFormStartStatus"]).FormLastPosition = newOption.FormLastPosition;
 
-                ((MainFormStartStatusOption)_configFile.Sections["EasyMoneyMainFormStartStatus"]).FormLastSize = newBackupRestoreOption.FormLastSize;
+                ((MainFormStartStatusOption)_configFile.Sections["EasyMoneyMainFormStartStatus"]).FormLastSize = newOption.FormLastSize;
             }
         }
 

@@ -70,12 +70,12 @@ namespace BravaTec.EasyMoneyBasic.Configuration.OpenFileList
             return newDS;
         }
 
-        public static void UpdateConfigurationDS(ConfigurationDS newBackupRestoreOption)
+        public static void UpdateConfigurationDS(ConfigurationDS newConfiguration)
         {
             try
             {
                 // Writes the whole DataSet, replacing the previous file contents.
-                newBackupRestoreOption.WriteXml(GetXMLFileName());
+                newConfiguration.WriteXml(GetXMLFileName());
             }
             catch (Exception ee)
             {
