@@ -36,26 +36,23 @@ namespace BravaTec.EasyMoneyBasic
 
             StringBuilder myBuilder = new StringBuilder();
 
-            char currentChar;
             int unicodeNum = 0;
 
             // Each UTF-16 code unit is handled alone. A character that is neither an ASCII letter
             // nor covered by the table adds nothing, so the output can be shorter than the input.
             foreach (char charTarget in strText)
             {
-                currentChar = charTarget;
-
                 // Only ASCII letters pass through, upper-cased. Digits, spaces and punctuation are
                 // dropped.
-                if (((currentChar >= 'a') && (currentChar <= 'z')) || ((currentChar >= 'A') && (currentChar <= 'Z')))
+                if (((charTarget >= 'a') && (charTarget <= 'z')) || ((charTarget >= 'A') && (charTarget <= 'Z')))
                 {
-                    myBuilder.Append(Char.ToUpper(currentChar));
+                    myBuilder.Append(Char.ToUpper(charTarget));
                 }
                 else
                 {
                     // For example, U+4E00 gives index 0. Anything below U+4E00 gives a negative
                     // index and is skipped by the range check.
-                    unicodeNum = currentChar - 0x4E00;
+                    unicodeNum = charTarget - 0x4E00;
 
                     if (unicodeNum >= _chineseSpecialLetterStringArray.Length)
                     {
