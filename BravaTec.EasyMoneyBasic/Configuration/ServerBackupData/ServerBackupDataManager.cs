@@ -24,16 +24,16 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
             {
                 // Strips the trailing version folder so every product version shares one file; a
                 // seven-character version removes seven characters.
-                string sPath2 = Application.CommonAppDataPath.
+                string sDirectory = Application.CommonAppDataPath.
                     Remove(Application.CommonAppDataPath.Length - Application.ProductVersion.Length);
 
-                if (!Directory.Exists(sPath2))
+                if (!Directory.Exists(sDirectory))
                 {
-                    Directory.CreateDirectory(sPath2);
+                    Directory.CreateDirectory(sDirectory);
                 }
 
                 // Named after the executable: App.exe gives App.exe.Config.xml.
-                sPath = Path.Combine(sPath2, Application.ExecutablePath.Substring(nLastSplitterIndex + 1) + ".Config.xml");
+                sPath = Path.Combine(sDirectory, Application.ExecutablePath.Substring(nLastSplitterIndex + 1) + ".Config.xml");
                 if (!File.Exists(sPath))
                 {
                     // These defaults are written only when the file is first created.
@@ -41,7 +41,7 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
                     newOption.BackupDirectory = string.Empty;
                     newOption.BackupAtStart = true;
                     newOption.AutoBackup = true;
-                    newOption.BackupTimeRange = 60;
+                    newOption.BackupTimeRange = BACKUPTIMERANGE;
 
                     XmlSerializer xmlS = new XmlSerializer(newOption.GetType());
                     FileStream FS = new FileStream(sPath, FileMode.Create);
@@ -80,9 +80,8 @@ namespace BravaTec.EasyMoneyBasic.Configuration.ServerBackupData
                     FS.Close();
                 }
             }
-            catch (Exception ee)
+            catch (Exception)
             {
-                ee.Message.ToString();
             }
             return newOption;
         }
