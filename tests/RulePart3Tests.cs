@@ -246,7 +246,7 @@ namespace BravaTec.EasyMoney.Tests
         }
 
         [Fact]
-        public void R09AccountChecksAndWritesOfRule8()
+        public void R09AccountChecksAndWrites()
         {
             Assert.False(rule.CheckAccountNameExists("A"));
             rule.CreateNewAccount("A", 10m, "t", "n", "a", "r", false);
